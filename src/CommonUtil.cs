@@ -10,7 +10,7 @@ using System.Text;
 
 namespace APIapps.Models
 {
-    public class CommonUtil
+    public partial class CommonUtil
     {
         #region
         public static StringBuilder htmlTableEditMode(DataTable datatable)
