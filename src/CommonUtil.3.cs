@@ -500,9 +500,7 @@ namespace APIapps.Models
                                 else if (j == 15)
                                 {
                                     id = "EmployeeDataList[" + i + "].Overtime";
-                                    // This element id is the same one column 12 uses for the out
-                                    // time in this row.
-                                    String RecID = "OutTime" + i;
+                                    String RecID = "Overtime" + i;
                                     sb.Append("<td ><input placeholder='0.00'  class='form-control form-control-small' id='" + RecID + "' name='" + id + "' value='" + AttendanceStatus + "' /> </td>");
 
                                 }
