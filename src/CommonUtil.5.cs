@@ -813,20 +813,18 @@ namespace APIapps.Models
                         }
                         str.Append("</tr>");
 
-                        // The empty div gets the id childPanelDiv plus i. Its row gets that id
-                        // with i appended again, for example childPanelDiv3 and childPanelDiv33
-                        // for i = 3. Script that toggles the row has to use the doubled form.
+                        // The empty div gets the id childPanelDiv plus i, and its row
+                        // childEditPanel plus i, the pair that loadChildPanal(i, key) works with.
                         parentDivId = "childPanelDiv" + i;
                         // The child row starts with display:none and is shown by script. It does
                         // not count as a data row for the list index, because i only advances once
                         // per parent.
-                        str.Append("<tr id='" + parentDivId + i + "' style='display:none;' class='panel childrow'> <td  colspan='" + trColspan + "'>  <div id='" + parentDivId + "' class='childRecord' ></div></tr>");
-
-                        // The colspan uses l - 1, where l is the column count of the row just
-                        // written.
-                        str.Append("<br/><tr class='data-row' ><td style='text-align:center;' colspan='" + (l - 1) + "'>  <button type='button' id='btnVoid' name = 'btnVoid' class='btn btn-success enabling' onclick = 'return btnclick()'>Void Selected Cycles</button></td></tr>");
+                        str.Append("<tr id='childEditPanel" + i + "' style='display:none;' class='panel childrow'> <td  colspan='" + trColspan + "'>  <div id='" + parentDivId + "' class='childRecord' ></div></tr>");
                         i++;
                     }
+
+                    // The colspan uses l - 1, where l is the column count of the last row written.
+                    str.Append("<br/><tr class='data-row' ><td style='text-align:center;' colspan='" + (l - 1) + "'>  <button type='button' id='btnVoid' name = 'btnVoid' class='btn btn-success enabling' onclick = 'return btnclick()'>Void Selected Cycles</button></td></tr>");
 
                     str.Append("</tbody></table>");
                     return str;
@@ -917,6 +915,7 @@ namespace APIapps.Models
                         }
                         str.Append("</tr>");
                         str.Append("<tr class='data-row'> <td style='width:70px;' >");
+                        i++;
                     }
 
                     str.Append("</tbody></table>");
