@@ -70,8 +70,7 @@ namespace APIapps.Models
                 }
                 sb.Append("</tr></thead><tbody>");
 
-                // With no rows, the builder is returned as it stands after the header, and nothing
-                // more is appended.
+                // With no rows, only the closing tbody and table tags follow the header.
                 if (datatable.Rows.Count > 0)
                 {
                     foreach (DataRow row in datatable.Rows)
@@ -97,7 +96,7 @@ namespace APIapps.Models
                                 sb.Append("<tr  class='data-row'>" +
                                     "<td style='width:50px;'> <button type='button' id='ParentRow" + parentrow +
                                     "' class='btn-outline-secondary glyphicon glyphicon-plus tree' onclick='loadChildPanal(" +
-                                    parentrow + "," + ToScriptArgument(id1) + ")'   </button></td>" +
+                                    parentrow + "," + ToScriptArgument(id1) + ")'  > </button></td>" +
                                     " <td style='width:70px;' ><button title='Edit Record' style='margin-left:1px;margin-right:1px;' type='button' onclick='getRowVal("
                                     + ToScriptArgument(id) + ")' class='btn-outline-secondary'><span class='fa fa-edit'></span></button>");
 
@@ -134,6 +133,7 @@ namespace APIapps.Models
                 }
                 else
                 {
+                    sb.Append("</tbody></table>");
                     return sb;
                 }
             }
@@ -177,7 +177,7 @@ namespace APIapps.Models
                 }
                 sb.Append("</tr></thead><tbody>");
 
-                // With no rows, the builder is returned as it stands after the header.
+                // With no rows, only the closing tbody and table tags follow the header.
                 if (datatable.Rows.Count > 0)
                 {
                     foreach (DataRow row in datatable.Rows)
@@ -193,7 +193,7 @@ namespace APIapps.Models
                                 sb.Append("<tr  class='data-row'>" +
                                     "<td style='width:50px;'> <button type='button' id='ParentRow" + parentrow +
                                     "' class='btn-outline-secondary glyphicon glyphicon-plus tree' onclick='loadChildPanal(" +
-                                    parentrow + "," + ToScriptArgument(id1) + ")'   </button></td>" +
+                                    parentrow + "," + ToScriptArgument(id1) + ")'  > </button></td>" +
                                     " <td style='width:70px;' ><button title='Edit Record' style='margin-left:1px;margin-right:1px;' type='button' onclick='getRowVal("
                                     + ToScriptArgument(id) + ")' class='btn-outline-secondary'><span class='fa fa-edit'></span></button>");
 
@@ -225,6 +225,7 @@ namespace APIapps.Models
                 }
                 else
                 {
+                    sb.Append("</tbody></table>");
                     return sb;
                 }
             }
@@ -321,6 +322,7 @@ namespace APIapps.Models
                 }
                 else
                 {
+                    sb.Append("</tbody></table>");
                     return sb;
                 }
             }
@@ -408,6 +410,7 @@ namespace APIapps.Models
                 }
                 else
                 {
+                    sb.Append("</tbody></table>");
                     return sb;
                 }
             }
@@ -483,6 +486,7 @@ namespace APIapps.Models
                 }
                 else
                 {
+                    sb.Append("</tbody></table>");
                     return sb;
                 }
             }
@@ -554,6 +558,7 @@ namespace APIapps.Models
                 }
                 else
                 {
+                    sb.Append("</tbody></table>");
                     return sb;
                 }
             }
@@ -625,6 +630,7 @@ namespace APIapps.Models
                 }
                 else
                 {
+                    sb.Append("</tbody></table>");
                     return sb;
                 }
             }
@@ -696,6 +702,7 @@ namespace APIapps.Models
                 }
                 else
                 {
+                    sb.Append("</tbody></table>");
                     return sb;
                 }
             }
@@ -757,7 +764,7 @@ namespace APIapps.Models
                                 sb.Append("<tr class='data-row'>" +
                                     "<td style='width:50px;'> <button type='button' id='ParentRow" + parentrow +
                                     "' class='btn-outline-secondary glyphicon glyphicon-plus tree' onclick='loadChildPanal(" +
-                                    parentrow + "," + ToScriptArgument(id1) + ")'   </button></td>" +
+                                    parentrow + "," + ToScriptArgument(id1) + ")'  > </button></td>" +
                                     " <td style='width:70px;' ><button title='Edit Record' style='margin-left:1px;margin-right:1px;' type='button' onclick='getRowVal("
                                     + ToScriptArgument(id) + ")' class='btn-outline-secondary'><span class='fa fa-edit'></span></button></td>");
 
@@ -786,6 +793,7 @@ namespace APIapps.Models
                 }
                 else
                 {
+                    sb.Append("</tbody></table>");
                     return sb;
                 }
             }
@@ -844,7 +852,7 @@ namespace APIapps.Models
                                 sb.Append("<tr class='data-row'>" +
                                     "<td style='width:50px;'> <button type='button' id='ParentRow" + parentrow +
                                     "' class='btn-outline-secondary glyphicon glyphicon-plus tree' onclick='loadChildPanal(" +
-                                    parentrow + "," + ToScriptArgument(id) + ")'   </button></td>");
+                                    parentrow + "," + ToScriptArgument(id) + ")'  > </button></td>");
 
                             }
                             if (!columnHide.Contains(i))
@@ -871,6 +879,7 @@ namespace APIapps.Models
                 }
                 else
                 {
+                    sb.Append("</tbody></table>");
                     return sb;
                 }
             }
@@ -960,6 +969,7 @@ namespace APIapps.Models
                 }
                 else
                 {
+                    sb.Append("</tbody></table>");
                     return sb;
                 }
             }

@@ -11,7 +11,7 @@ namespace APIapps.Models
         /// index in the DataTable, so the query feeding it must keep this column order. Column 0
         /// carries the row key, 1 the employee id, 8 and 9 in and out time, 10 the P/A/L status, 11
         /// worked units, 12 overtime and 13 remarks. Returns null if any step throws. With no rows,
-        /// returns only the header, with no closing tbody or table tag.
+        /// returns only the header, with the tbody and table closed.
         /// </summary>
         public static System.Text.StringBuilder htmlTableDailyAttendanceEntry(DataTable datatable, int[] columnHide)
         {
@@ -223,6 +223,7 @@ namespace APIapps.Models
                 {
 
 
+                    sb.Append("</tbody></table>");
                     return sb;
                 }
             }
@@ -318,6 +319,11 @@ namespace APIapps.Models
                                     String RecID = "OutTime" + i;
                                     sb.Append("<td ><input placeholder='00:00' maxlength=5 class='time_picker form-control form-control-small' onchange='CheckOutTime(" + i + ")' id='" + RecID + "' name='" + id + "' value='" + AttendanceStatus + "' /> </td>");
                                 }
+                                else if (j == 10)
+                                {
+                                    // The status spans the three status cells of the header.
+                                    sb.Append("<td colspan='3'>" + AttendanceStatus + "</td>");
+                                }
                                 else if (j == 11)
                                 {
                                     id = "EmployeeDataList[" + i + "].Overtime";
@@ -361,6 +367,7 @@ namespace APIapps.Models
                 }
                 else
                 {
+                    sb.Append("</tbody></table>");
                     return sb;
                 }
             }
@@ -521,10 +528,7 @@ namespace APIapps.Models
                                     sb.Append("<td hidden='hidden'><input id='" + id + "' name='" + id + "' value='" + AttendanceStatus + "' /> </td>");
 
                                 }
-                                // This check is not chained to the j == 0 branch, so a hidden
-                                // column 0 gets both the checkbox pair and the generic hidden
-                                // cell.
-                                if (j == 13)
+                                else if (j == 13)
                                 {
                                     id = "EmployeeDataList[" + i + "].Remarks";
                                     sb.Append("<td hidden='hidden'><input id='" + id + "' name='" + id + "' value='" + AttendanceStatus + "' /> </td>");
@@ -546,6 +550,7 @@ namespace APIapps.Models
                 }
                 else
                 {
+                    sb.Append("</tbody></table>");
                     return sb;
                 }
             }
@@ -628,15 +633,14 @@ namespace APIapps.Models
                         {
                             if (!columnHide.Contains(j))
                             {
-                                // Whole hours only: Minute / 60 is integer division and is always
-                                // 0 here, so a total time of 08:45 in column 11 gives 8. These
-                                // values are computed for every visible cell but only used when j
-                                // is 21 or 22.
-                                int totalworkwithoutlunch = Convert.ToDateTime(datarow.ItemArray[11]).Hour + (Convert.ToDateTime(datarow.ItemArray[11]).Minute / 60);
+                                // Hours with the minutes as a fraction to two places, so 08:45
+                                // in column 11 gives 8.75. These values are computed for every
+                                // visible cell but only used when j is 21 or 22.
+                                decimal totalworkwithoutlunch = datarow.IsNull(11) ? 0 : Convert.ToDateTime(datarow.ItemArray[11]).Hour + Math.Round(Convert.ToDateTime(datarow.ItemArray[11]).Minute / 60m, 2);
 
                                 // Column 17 is read the same way as column 11. A DBNull value
-                                // converts to DateTime.MinValue, giving 0 hours.
-                                int breaktotal = Convert.ToDateTime(datarow.ItemArray[17]).Hour + (Convert.ToDateTime(datarow.ItemArray[17]).Minute / 60);
+                                // gives 0 hours.
+                                decimal breaktotal = datarow.IsNull(17) ? 0 : Convert.ToDateTime(datarow.ItemArray[17]).Hour + Math.Round(Convert.ToDateTime(datarow.ItemArray[17]).Minute / 60m, 2);
 
                                 // An empty lunch value counts as 0. Any other text must parse as a
                                 // decimal, or Convert throws and the whole method returns null.
@@ -644,7 +648,6 @@ namespace APIapps.Models
 
                                 // Work hours shown in column 21 are total time, less lunch, less
                                 // break. For example, total 9, lunch 1.00 and break 0 give 8.00.
-                                // The int values are widened to decimal before the subtraction.
                                 decimal totalwork = (totalworkwithoutlunch - lunch - breaktotal);
                                 string TestLunch = Convert.ToString(totalwork);
                                 // Any result whose text has a minus sign, or contains "000", is
@@ -653,18 +656,17 @@ namespace APIapps.Models
                                 totalwork = TestLunch.Contains("-") || TestLunch.Contains("000") ? 0 : totalwork;
 
                                 decimal metertotalhours = 0;
-                                // The text "0" skips parsing and leaves 0. A DBNull here still
-                                // reaches Convert.ToDecimal, which returns 0 for DBNull.
-                                if (datarow.ItemArray[22].ToString() != "0")
+                                // The text "0" and a DBNull skip parsing and leave 0.
+                                if (!datarow.IsNull(22) && datarow.ItemArray[22].ToString() != "0")
                                 {
                                     metertotalhours = Convert.ToDecimal(datarow.ItemArray[22]);
                                 }
                                 // Metered work shown in column 22 is total time minus meter hours.
                                 // For example, 9 - 2.5 gives 6.5. A negative result, or one whose
-                                // text contains "0.00", is shown as 0.
+                                // text is "0.00", is shown as 0.
                                 decimal metertotalwork = totalworkwithoutlunch - metertotalhours;
                                 string TestMeterTotal = Convert.ToString(totalworkwithoutlunch - metertotalhours);
-                                metertotalwork = TestMeterTotal.Contains("-") || TestMeterTotal.Contains("0.00") ? 0 : metertotalwork;
+                                metertotalwork = TestMeterTotal.Contains("-") || TestMeterTotal == "0.00" ? 0 : metertotalwork;
 
                                 AttendanceStatus = HttpUtility.HtmlEncode(Convert.ToString(item).Trim());
 
@@ -807,7 +809,7 @@ namespace APIapps.Models
                                 }
                                 // Hidden column 12 posts as Remarks. The visible column 12 posts
                                 // as WorkInTime instead.
-                                if (j == 12)
+                                else if (j == 12)
                                 {
                                     id = "EmployeeDataList[" + i + "].Remarks";
                                     sb.Append("<td hidden='hidden'><input id='" + id + "' name='" + id + "' value='" + AttendanceStatus + "' /> </td>");
@@ -831,6 +833,7 @@ namespace APIapps.Models
                 }
                 else
                 {
+                    sb.Append("</tbody></table>");
                     return sb;
                 }
             }

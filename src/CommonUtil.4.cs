@@ -6,7 +6,7 @@ namespace APIapps.Models
     public partial class CommonUtil
     {
         /// <summary>
-        /// Builds the attendance approval grid. It returns only the header and an open tbody, with
+        /// Builds the attendance approval grid. It returns only the header and an empty tbody, with
         /// no buttons, when the table has no rows, and it returns null if anything throws, so
         /// callers must handle both results.
         /// </summary>
@@ -144,6 +144,7 @@ namespace APIapps.Models
                 }
                 else
                 {
+                    sb.Append("</tbody></table>");
                     return sb;
                 }
             }
@@ -311,6 +312,7 @@ namespace APIapps.Models
                 }
                 else
                 {
+                    sb.Append("</tbody></table>");
                     return sb;
                 }
             }
@@ -442,6 +444,7 @@ namespace APIapps.Models
                 }
                 else
                 {
+                    sb.Append("</tbody></table>");
                     return sb;
                 }
             }
@@ -541,6 +544,7 @@ namespace APIapps.Models
                 }
                 else
                 {
+                    sb.Append("</tbody></table>");
                     return sb;
                 }
             }
@@ -627,7 +631,7 @@ namespace APIapps.Models
                                 else if (k == 1)
                                 {
                                     SNo = ControlValue;
-                                    sb.Append("<td>" + "<button type='button' id='ParentRow" + l + "' class='btn-outline-secondary glyphicon glyphicon-plus tree' onclick='loadChildPanal(" + l + "," + SNo + ")'   </button></td>");
+                                    sb.Append("<td>" + "<button type='button' id='ParentRow" + l + "' class='btn-outline-secondary glyphicon glyphicon-plus tree' onclick='loadChildPanal(" + l + "," + SNo + ")'  > </button></td>");
                                 }
                                 else
                                 {
@@ -652,6 +656,7 @@ namespace APIapps.Models
                 }
                 else
                 {
+                    sb.Append("</tbody></table>");
                     return sb;
                 }
             }
@@ -754,6 +759,7 @@ namespace APIapps.Models
                 }
                 else
                 {
+                    sb.Append("</tbody></table>");
                     return sb;
                 }
             }
@@ -865,6 +871,7 @@ namespace APIapps.Models
                 }
                 else
                 {
+                    sb.Append("</tbody></table>");
                     return sb;
                 }
             }
@@ -993,6 +1000,7 @@ namespace APIapps.Models
                 }
                 else
                 {
+                    sb.Append("</tbody></table>");
                     return sb;
                 }
             }
@@ -1111,6 +1119,7 @@ namespace APIapps.Models
                 }
                 else
                 {
+                    sb.Append("</tbody></table>");
                     return sb;
                 }
             }

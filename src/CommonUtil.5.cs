@@ -187,8 +187,9 @@ namespace APIapps.Models
                 }
                 else
                 {
-                    // When there are no rows, the builder holds only the header and the opened
-                    // tbody; no rows and no Update button are added.
+                    // When there are no rows, the builder holds only the header, closed; no rows
+                    // and no Update button are added.
+                    str.Append("</tbody></table>");
                     return str;
                 }
             }
@@ -289,6 +290,7 @@ namespace APIapps.Models
                 }
                 else
                 {
+                    str.Append("</tbody></table>");
                     return str;
                 }
             }
@@ -384,6 +386,7 @@ namespace APIapps.Models
                 }
                 else
                 {
+                    str.Append("</tbody></table>");
                     return str;
                 }
             }
@@ -479,6 +482,7 @@ namespace APIapps.Models
                 }
                 else
                 {
+                    str.Append("</tbody></table>");
                     return str;
                 }
             }
@@ -562,6 +566,7 @@ namespace APIapps.Models
                 }
                 else
                 {
+                    str.Append("</tbody></table>");
                     return str;
                 }
             }
@@ -670,6 +675,7 @@ namespace APIapps.Models
                 }
                 else
                 {
+                    str.Append("</tbody></table>");
                     return str;
                 }
             }
@@ -831,6 +837,7 @@ namespace APIapps.Models
                 }
                 else
                 {
+                    str.Append("</tbody></table>");
                     return str;
                 }
             }
@@ -914,7 +921,6 @@ namespace APIapps.Models
                             l++;
                         }
                         str.Append("</tr>");
-                        str.Append("<tr class='data-row'> <td style='width:70px;' >");
                         i++;
                     }
 
@@ -923,6 +929,7 @@ namespace APIapps.Models
                 }
                 else
                 {
+                    str.Append("</tbody></table>");
                     return str;
                 }
             }

@@ -54,6 +54,7 @@ namespace APIapps.Models
                 {
 
 
+                    strvar.Append("</tbody>");
                     return strvar;
                 }
             }
@@ -126,6 +127,7 @@ namespace APIapps.Models
                 {
 
 
+                    strvar.Append("</tbody></table>");
                     return strvar;
                 }
             }
@@ -229,6 +231,7 @@ namespace APIapps.Models
                 {
 
 
+                    strvar.Append("</tbody></table>");
                     return strvar;
                 }
             }
@@ -300,6 +303,7 @@ namespace APIapps.Models
                 {
 
 
+                    strvar.Append("</tbody></table>");
                     return strvar;
                 }
             }
@@ -380,6 +384,7 @@ namespace APIapps.Models
                 {
 
 
+                    strvar.Append("</tbody></table>");
                     return strvar;
                 }
             }
@@ -440,6 +445,7 @@ namespace APIapps.Models
                     foreach (DataRow dr in datatable.Rows)
                     {
                         j = 0;
+                        strvar.Append("<tr>");
                         foreach (var item in dr.ItemArray)
                         {
                             if (j == 7)
@@ -472,6 +478,7 @@ namespace APIapps.Models
                 {
 
 
+                    strvar.Append("</tbody></table>");
                     return strvar;
                 }
             }
@@ -493,6 +500,7 @@ namespace APIapps.Models
                 int j = 0;
 
                 strvar.Append("<table id='data_Table' class='table table-secondary' cellspacing='0'  >");
+                strvar.Append("<tbody>");
                 if (datatable.Rows.Count > 0)
                 {
                     foreach (DataRow dr in datatable.Rows)
@@ -531,6 +539,7 @@ namespace APIapps.Models
                 {
 
 
+                    strvar.Append("</tbody></table>");
                     return strvar;
                 }
             }
@@ -561,12 +570,14 @@ namespace APIapps.Models
                 strvar.Append("<div class='panel-collapse collapse in' id='" + divMenuText + "'>");
                 strvar.Append("<div class='panel-body' >");
                 strvar.Append("<table id='" + TableId + "' class='table table-secondary' width='100%' cellspacing='0'  >");
+                strvar.Append("<tbody>");
 
                 if (datatable.Rows.Count > 0)
                 {
                     foreach (DataRow dr in datatable.Rows)
                     {
                         j = 0;
+                        strvar.Append("<tr>");
                         foreach (var item in dr.ItemArray)
                         {
                             if (j == 0)
@@ -600,6 +611,7 @@ namespace APIapps.Models
                 {
 
 
+                    strvar.Append("</tbody></table></div></div></div>");
                     return strvar;
                 }
             }
@@ -619,12 +631,14 @@ namespace APIapps.Models
                 int j = 0;
                 string href = string.Empty;
                 strvar.Append("<table id='table_menu' class='table table-secondary' width='100%' cellspacing='0'  >");
+                strvar.Append("<tbody>");
                 if (datatable.Rows.Count > 0)
                 {
 
                     foreach (DataRow dr in datatable.Rows)
                     {
                         j = 0;
+                        strvar.Append("<tr>");
                         foreach (var item in dr.ItemArray)
                         {
                             if (j == 0)
@@ -655,6 +669,7 @@ namespace APIapps.Models
                 else
                 {
 
+                    strvar.Append("</tbody></table>");
                     return strvar;
                 }
             }
@@ -712,6 +727,7 @@ namespace APIapps.Models
                 else
                 {
 
+                    strvar.Append("</tbody></table>");
                     return strvar;
                 }
             }
@@ -785,6 +801,7 @@ namespace APIapps.Models
                 {
 
 
+                    strvar.Append("</tbody></table>");
                     return strvar;
                 }
             }
@@ -859,6 +876,7 @@ namespace APIapps.Models
                 {
 
 
+                    strvar.Append("</tbody></table>");
                     return strvar;
                 }
             }
@@ -927,6 +945,7 @@ namespace APIapps.Models
                 }
                 else
                 {
+                    strvar.Append("</tbody></table>");
                     return strvar;
                 }
             }
@@ -1004,6 +1023,7 @@ namespace APIapps.Models
                 {
 
 
+                    strvar.Append("</tbody></table>");
                     return strvar;
                 }
             }
@@ -1111,6 +1131,7 @@ namespace APIapps.Models
                 {
 
 
+                    strvar.Append("</tbody></table></div>");
                     return strvar;
                 }
             }
@@ -1189,6 +1210,7 @@ namespace APIapps.Models
                 {
 
 
+                    strvar.Append("</tbody></table></div>");
                     return strvar;
                 }
             }

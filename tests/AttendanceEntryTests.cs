@@ -41,12 +41,13 @@ namespace APIapps.Models.Tests
         [Fact]
         public void BranchDailyEntryPostsBmUserIdTimesAndOvertime()
         {
-            string html = CommonUtil.htmlTableBMDailyAttendanceEntry(Tables.Make(12, "61|E1|||||09:00|18:00||||1.5"), new[] { 0 }).ToString();
+            string html = CommonUtil.htmlTableBMDailyAttendanceEntry(Tables.Make(12, "61|E1|||||09:00|18:00|||P|1.5"), new[] { 0 }).ToString();
 
             Assert.Contains("<input id='EmployeeDataList[0].BMUserId' name='EmployeeDataList[0].BMUserId' value='61' />", html);
             Assert.Contains("onchange='CheckInTime(0)' id='InTime0' name='EmployeeDataList[0].InTime' value='09:00' />", html);
             Assert.Contains("onchange='CheckOutTime(0)' id='OutTime0' name='EmployeeDataList[0].OutTime' value='18:00' />", html);
             Assert.Contains("id='Overtime0' name='EmployeeDataList[0].Overtime' value='1.5' />", html);
+            Assert.Contains("<td colspan='3'>P</td><td ><input placeholder='0.00'", html);
             Assert.Contains("colspan='11'><button type='submit' id='insert' value='Insert'", html);
             Assert.Contains(" Save</ button>", html);
             Assert.Contains("value='Delete'  name='command' onclick='return  CheckValidation()'", html);
@@ -77,6 +78,10 @@ namespace APIapps.Models.Tests
             System.Data.DataTable table = Tables.Make(29);
             table.Rows.Add(Timesheet("81", "09:00", "00:00", "1.00", "2.5", "L", "scan.pdf"));
             table.Rows.Add(Timesheet("82", "01:00", "02:00", "0", "0", "", ""));
+            table.Rows.Add(Timesheet("83", "12:00", "", "1.00", "2.00", "P", ""));
+            table.Rows[2][17] = System.DBNull.Value;
+            table.Rows.Add(Timesheet("84", "08:45", "00:30", "0", "", "P", ""));
+            table.Rows[3][22] = System.DBNull.Value;
 
             string html = CommonUtil.htmlTableTSDailyAttendanceEntry(table, new[] { 0 }).ToString();
 
@@ -86,6 +91,8 @@ namespace APIapps.Models.Tests
             Assert.Contains("onchange='WorkInTime(0)' id='WorkInTime0' name='EmployeeDataList[0].WorkInTime' value='09:00' />", html);
             Assert.Contains("<td>8.00</td><td>6.5</td>", html);
             Assert.Contains("<td>0</td><td>1</td>", html);
+            Assert.Contains("<td>11.00</td><td>10.00</td>", html);
+            Assert.Contains("<td>8.25</td><td>8.75</td>", html);
             Assert.Contains("name='command[0]' checked='checked' value='L' />", html);
             Assert.Contains("name='command[1]' checked='checked'  value='P' />", html);
             Assert.Contains("<td><button style='width:32px;height:32px' type='button' id='btnInsert' name='btnInsert' class='btn btn-warning'  onclick='SubmitForm(0,0)'>", html);
@@ -129,7 +136,7 @@ namespace APIapps.Models.Tests
             Assert.Null(CommonUtil.htmlTableTSDailyAttendanceEntry(Tables.Make(29, "1|2"), new[] { 0 }));
 
             string empty = CommonUtil.htmlTableBMBulkAttendanceEntry(Tables.Make(16), new[] { 0 }).ToString();
-            Assert.EndsWith("<th>C15</th></tr></thead><tbody>", empty);
+            Assert.EndsWith("<th>C15</th></tr></thead><tbody></tbody></table>", empty);
             Assert.DoesNotContain("Save", empty);
         }
     }

@@ -191,8 +191,10 @@ namespace APIapps.Models.Tests
         public void AnEmptyTableGivesTheHeaderAlone()
         {
             Assert.Equal(
-                "<table id='data_Table' class='table table-secondary' style='margin-left:5px;margin-right:5px;'   width='100%' cellspacing='0'  ><thead><tr><th class='exclude' hidden='hidden'>C0</th><th>C1</th></tr></thead><tbody>",
+                "<table id='data_Table' class='table table-secondary' style='margin-left:5px;margin-right:5px;'   width='100%' cellspacing='0'  ><thead><tr><th class='exclude' hidden='hidden'>C0</th><th>C1</th></tr></thead><tbody></tbody></table>",
                 CommonUtil.htmlTable(Tables.Make(2), new[] { 0 }).ToString());
+            Assert.EndsWith("<th>C1</th></tr></thead><tbody></tbody></table>", CommonUtil.htmlTableSelectMode(Tables.Make(2), new[] { 0 }).ToString());
+            Assert.EndsWith("<table id='TableId5' class='table table-secondary' width='100%' cellspacing='0'  ><tbody></tbody></table></div></div></div>", CommonUtil.htmlTableMenuText(Tables.Make(12), new[] { 0 }, "HR", "5").ToString());
         }
     }
 }

@@ -112,7 +112,7 @@ namespace APIapps.Models.Tests
             Assert.Null(CommonUtil.htmlNestedTableEditMode(null, Sites()));
 
             string empty = CommonUtil.htmlNestedTable(Tables.Make(3), new[] { 0 }).ToString();
-            Assert.EndsWith("<th hidden='hidden'>C0</th><th>C1</th><th>C2</th></tr></thead><tbody>", empty);
+            Assert.EndsWith("<th hidden='hidden'>C0</th><th>C1</th><th>C2</th></tr></thead><tbody></tbody></table>", empty);
         }
     }
 }

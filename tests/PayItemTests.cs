@@ -98,6 +98,8 @@ namespace APIapps.Models.Tests
             Assert.Contains("<input id='empleavetxnList[0].EmpLeaveTxnId' name='empleavetxnList[0].EmpLeaveTxnId' value='301' />", transactions);
             Assert.Contains("<td><input type='checkbox' class='Check_Boxes checkbox-inline'  name='empleavetxnList[1].isCheck'  id='ParentRowI1'  />  </td>", transactions);
             Assert.Contains("<input id='empleavetxnList[1].EmpLeaveTxnId' name='empleavetxnList[1].EmpLeaveTxnId' value='302' />", transactions);
+            Assert.Equal(2, Tables.Count(transactions, "<tr class='data-row'>"));
+            Assert.EndsWith("value='302' /> </td><td>Sick</td></tr></tbody></table>", transactions);
         }
 
         [Fact]
@@ -107,8 +109,12 @@ namespace APIapps.Models.Tests
             Assert.Null(CommonUtil.checkBoxInDropDownList(null));
 
             string empty = CommonUtil.LeaveCycleVoidHtmlNestedTableEditMode(new[] { 0 }, Tables.Make(3)).ToString();
-            Assert.EndsWith("<th>C2</th></tr></thead><tbody>", empty);
+            Assert.EndsWith("<th>C2</th></tr></thead><tbody></tbody></table>", empty);
             Assert.DoesNotContain("Void Selected Cycles", empty);
+
+            string noRates = CommonUtil.htmlTableEmployeePerformance(Tables.Make(10), new[] { 0 }, "Yearly").ToString();
+            Assert.EndsWith("</tr></thead><tbody></tbody></table>", noRates);
+            Assert.DoesNotContain("Update", noRates);
         }
     }
 }

@@ -112,7 +112,7 @@ namespace APIapps.Models.Tests
             Assert.Null(CommonUtil.htmlTablePayrollProcess(Tables.Make(14, "1"), new[] { 0 }));
 
             string empty = CommonUtil.htmlTablePayrollProcess(Payroll(), new[] { 0 }).ToString();
-            Assert.EndsWith("<th>IsUsed</th></tr></thead><tbody>", empty);
+            Assert.EndsWith("<th>IsUsed</th></tr></thead><tbody></tbody></table>", empty);
             Assert.DoesNotContain("Generate Payroll", empty);
         }
     }
