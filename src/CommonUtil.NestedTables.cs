@@ -40,7 +40,6 @@ namespace APIapps.Models
             try
             {
                 string id = null;
-                string id1 = null;
                 StringBuilder sb = new StringBuilder();
                 int parentrow = 0;
                 int i = 0;
@@ -88,7 +87,6 @@ namespace APIapps.Models
                                 // DBNull.ToString() gives an empty string, so a null key reaches
                                 // the handlers as a quoted empty string.
                                 id = value.ToString();
-                                id1 = id;
 
                                 // The counter value n ties together ParentRow n, childEditPanel n
                                 // and childPanelDiv n. loadChildPanal receives n and the key so
@@ -96,7 +94,7 @@ namespace APIapps.Models
                                 sb.Append("<tr  class='data-row'>" +
                                     "<td style='width:50px;'> <button type='button' id='ParentRow" + parentrow +
                                     "' class='btn-outline-secondary glyphicon glyphicon-plus tree' onclick='loadChildPanal(" +
-                                    parentrow + "," + ToScriptArgument(id1) + ")'  > </button></td>" +
+                                    parentrow + "," + ToScriptArgument(id) + ")'  > </button></td>" +
                                     " <td style='width:70px;' ><button title='Edit Record' style='margin-left:1px;margin-right:1px;' type='button' onclick='getRowVal("
                                     + ToScriptArgument(id) + ")' class='btn-outline-secondary'><span class='fa fa-edit'></span></button>");
 
@@ -152,7 +150,6 @@ namespace APIapps.Models
             try
             {
                 string id = null;
-                string id1 = null;
                 StringBuilder sb = new StringBuilder();
                 int parentrow = 0;
                 int i = 0;
@@ -188,12 +185,11 @@ namespace APIapps.Models
                             if (i == 0)
                             {
                                 id = value.ToString();
-                                id1 = id;
 
                                 sb.Append("<tr  class='data-row'>" +
                                     "<td style='width:50px;'> <button type='button' id='ParentRow" + parentrow +
                                     "' class='btn-outline-secondary glyphicon glyphicon-plus tree' onclick='loadChildPanal(" +
-                                    parentrow + "," + ToScriptArgument(id1) + ")'  > </button></td>" +
+                                    parentrow + "," + ToScriptArgument(id) + ")'  > </button></td>" +
                                     " <td style='width:70px;' ><button title='Edit Record' style='margin-left:1px;margin-right:1px;' type='button' onclick='getRowVal("
                                     + ToScriptArgument(id) + ")' class='btn-outline-secondary'><span class='fa fa-edit'></span></button>");
 
@@ -246,7 +242,6 @@ namespace APIapps.Models
             try
             {
                 string id = null;
-                string id1 = null;
                 StringBuilder sb = new StringBuilder();
                 int parentrow = 0;
                 int i = 0;
@@ -282,14 +277,13 @@ namespace APIapps.Models
                             if (i == 0)
                             {
                                 id = value.ToString();
-                                id1 = id;
 
                                 // Unlike the hide-based overloads, each data row also gets id
                                 // DataRow n, which uses the same counter as its child row.
                                 sb.Append("<tr  id='DataRow" + parentrow + "' class='data-row'>" +
                                     "<td style='width:50px;'> <button type='button' id='ParentRow" + parentrow +
                                     "' class='btn-outline-secondary glyphicon glyphicon-plus tree' onclick='loadChildPanal(" +
-                                    parentrow + "," + ToScriptArgument(id1) + ")'  > </button></td>" +
+                                    parentrow + "," + ToScriptArgument(id) + ")'  > </button></td>" +
                                     " <td style='width:70px;' ><button title='Edit Record' style='margin-left:1px;margin-right:1px;' type='button' onclick='getRowVal("
                                     + ToScriptArgument(id) + ")' class='btn-outline-secondary'><span class='fa fa-edit'></span></button>");
 
@@ -342,13 +336,10 @@ namespace APIapps.Models
             try
             {
                 string id = null;
-                string id1 = null;
                 StringBuilder sb = new StringBuilder();
                 int parentrow = 0;
                 int i = 0;
 
-                // colspan is computed here but never used, because no child row is written.
-                int colspan = datatable.Columns.Count;
                 sb.Append("<table id='dataTable' class='table table-secondary' width='100%' cellspacing='0'  >" +
                     "<thead><tr>" + "<th></th>" + "<th>Edit</th>");
 
@@ -376,12 +367,11 @@ namespace APIapps.Models
                             if (i == 0)
                             {
                                 id = value.ToString();
-                                id1 = id;
 
                                 sb.Append("<tr  id='DataRow" + parentrow + "' class='data-row'>" +
                                     "<td style='width:50px;'> <button type='button' id='ParentRow" + parentrow +
                                     "' class='btn-outline-secondary glyphicon glyphicon-plus tree' onclick='loadChildPanal(" +
-                                    parentrow + "," + ToScriptArgument(id1) + ")'  > </button></td>" +
+                                    parentrow + "," + ToScriptArgument(id) + ")'  > </button></td>" +
                                     " <td style='width:70px;' ><button title='Edit Record' style='margin-left:1px;margin-right:1px;' type='button' onclick='getRowVal("
                                     + ToScriptArgument(id) + ")' class='btn-outline-secondary'><span class='fa fa-edit'></span></button>");
 
@@ -429,10 +419,8 @@ namespace APIapps.Models
             try
             {
                 StringBuilder sb = new StringBuilder();
-                int parentrow = 0;
                 int i = 0;
 
-                int colspan = datatable.Columns.Count;
                 // The header opens straight into the data columns because rows carry no button
                 // cells.
                 sb.Append("<table id='dataTable' class='table table-secondary' width='100%' cellspacing='0'  >" +
@@ -459,10 +447,6 @@ namespace APIapps.Models
                         i = 0;
                         foreach (object value in row.ItemArray)
                         {
-                            if (i == 0)
-                            {
-                                Convert.ToString(value);
-                            }
                             // Hidden cells are still written, so the column count stays equal to
                             // the header.
                             if (!columnShow.Contains(i))
@@ -478,8 +462,6 @@ namespace APIapps.Models
                         // Only a closing tag is appended here because the rows carry no button
                         // cells.
                         sb.Append("</tr>");
-
-                        parentrow++;
                     }
                     sb.Append("</tbody></table>");
                     return sb;
@@ -505,10 +487,8 @@ namespace APIapps.Models
             try
             {
                 StringBuilder sb = new StringBuilder();
-                int parentrow = 0;
                 int i = 0;
 
-                int colspan = datatable.Columns.Count;
                 sb.Append("<table id='dataTable' class='table table-secondary' width='100%' cellspacing='0'  >" +
                     "<thead><tr>");
                 foreach (DataColumn column in datatable.Columns)
@@ -533,10 +513,6 @@ namespace APIapps.Models
                         i = 0;
                         foreach (object value in row.ItemArray)
                         {
-                            if (i == 0)
-                            {
-                                Convert.ToString(value);
-                            }
                             // Same test as the header, which keeps the hidden th and td in the
                             // same column.
                             if (columHide.Contains(i))
@@ -550,8 +526,6 @@ namespace APIapps.Models
                             i++;
                         }
                         sb.Append("</tr>");
-
-                        parentrow++;
                     }
                     sb.Append("</tbody></table>");
                     return sb;
@@ -577,10 +551,8 @@ namespace APIapps.Models
             try
             {
                 StringBuilder sb = new StringBuilder();
-                int parentrow = 0;
                 int i = 0;
 
-                int colspan = datatable.Columns.Count;
                 sb.Append("<table id='dataTable' class='table table-secondary' width='100%' cellspacing='0'  >" +
                     "<thead><tr>");
                 foreach (DataColumn column in datatable.Columns)
@@ -606,10 +578,6 @@ namespace APIapps.Models
                         i = 0;
                         foreach (object value in row.ItemArray)
                         {
-                            if (i == 0)
-                            {
-                                Convert.ToString(value);
-                            }
                             // Uses the same test as the header so hidden cells line up.
                             if (!columnShow.Contains(i))
                             {
@@ -622,8 +590,6 @@ namespace APIapps.Models
                             i++;
                         }
                         sb.Append("</tr>");
-
-                        parentrow++;
                     }
                     sb.Append("</tbody></table>");
                     return sb;
@@ -649,10 +615,8 @@ namespace APIapps.Models
             try
             {
                 StringBuilder sb = new StringBuilder();
-                int parentrow = 0;
                 int i = 0;
 
-                int colspan = datatable.Columns.Count;
                 sb.Append("<table id='dataTable' class='table table-secondary' width='100%' cellspacing='0'  >" +
                     "<thead><tr>");
                 foreach (DataColumn column in datatable.Columns)
@@ -678,10 +642,6 @@ namespace APIapps.Models
                         i = 0;
                         foreach (object value in row.ItemArray)
                         {
-                            if (i == 0)
-                            {
-                                Convert.ToString(value);
-                            }
                             // Uses the same index rule as the header.
                             if (!columnShow.Contains(i))
                             {
@@ -694,8 +654,6 @@ namespace APIapps.Models
                             i++;
                         }
                         sb.Append("</tr>");
-
-                        parentrow++;
                     }
                     sb.Append("</tbody></table>");
                     return sb;
@@ -722,7 +680,6 @@ namespace APIapps.Models
             try
             {
                 string id = null;
-                string id1 = null;
                 StringBuilder sb = new StringBuilder();
                 int parentrow = 0;
                 int i = 0;
@@ -757,14 +714,13 @@ namespace APIapps.Models
                             if (i == 0)
                             {
                                 id = value.ToString();
-                                id1 = id;
 
                                 // The counter value n ties ParentRow n to childEditPanel n and
                                 // childPanelDiv n below.
                                 sb.Append("<tr class='data-row'>" +
                                     "<td style='width:50px;'> <button type='button' id='ParentRow" + parentrow +
                                     "' class='btn-outline-secondary glyphicon glyphicon-plus tree' onclick='loadChildPanal(" +
-                                    parentrow + "," + ToScriptArgument(id1) + ")'  > </button></td>" +
+                                    parentrow + "," + ToScriptArgument(id) + ")'  > </button></td>" +
                                     " <td style='width:70px;' ><button title='Edit Record' style='margin-left:1px;margin-right:1px;' type='button' onclick='getRowVal("
                                     + ToScriptArgument(id) + ")' class='btn-outline-secondary'><span class='fa fa-edit'></span></button></td>");
 
@@ -900,7 +856,6 @@ namespace APIapps.Models
             {
                 string id = null;
                 StringBuilder sb = new StringBuilder();
-                int parentrow = 0;
                 int i = 0;
                 // The single Download th matches the one leading cell per row.
                 sb.Append("<table id='childDataTable' class='table table-secondary' width='100%' cellspacing='0'  >" +
@@ -961,8 +916,6 @@ namespace APIapps.Models
                             i++;
                         }
                         sb.Append("</tr>");
-                        // parentrow is counted but not used in the output of this method.
-                        parentrow++;
                     }
                     sb.Append("</tbody></table>");
                     return sb;

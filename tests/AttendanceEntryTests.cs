@@ -3,7 +3,7 @@ using Xunit;
 
 namespace APIapps.Models.Tests
 {
-    /// <summary>The attendance entry jobs and getshortmonthname of CommonUtil.3.cs.</summary>
+    /// <summary>The attendance entry jobs and getshortmonthname of CommonUtil.AttendanceEntry.cs.</summary>
     public class AttendanceEntryTests
     {
         [Fact]

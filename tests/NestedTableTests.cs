@@ -2,7 +2,7 @@ using Xunit;
 
 namespace APIapps.Models.Tests
 {
-    /// <summary>The nested master, history and document jobs of CommonUtil.2.cs.</summary>
+    /// <summary>The nested master, history and document jobs of CommonUtil.NestedTables.cs.</summary>
     public class NestedTableTests
     {
         private static System.Data.DataTable Sites()

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace APIapps.Models.Tests
 {
-    /// <summary>The performance, pay item, pay slip, drop-down and leave cycle void jobs of CommonUtil.5.cs.</summary>
+    /// <summary>The performance, pay item, pay slip, drop-down and leave cycle void jobs of CommonUtil.PayItems.cs.</summary>
     public class PayItemTests
     {
         [Fact]

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace APIapps.Models.Tests
 {
-    /// <summary>The approval, payroll and leave grid jobs of CommonUtil.4.cs.</summary>
+    /// <summary>The approval, payroll and leave grid jobs of CommonUtil.Payroll.cs.</summary>
     public class PayrollTests
     {
         private static System.Data.DataTable Payroll(params string[] rows)
