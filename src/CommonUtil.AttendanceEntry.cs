@@ -21,7 +21,7 @@ namespace APIapps.Models
                 int i = 0;
                 int j = 0;
                 string id = "";
-                string AttendanceStatus = "";
+                string ControlValue = "";
                 //make the header html table
                 sb.Append("<table id='data_Table' class='table table-secondary'    width='100%' cellspacing='0'  ><thead><tr>");
                 foreach (System.Data.DataColumn column in datatable.Columns)
@@ -79,7 +79,7 @@ namespace APIapps.Models
                             {
                                 // Encoded once here and reused by the inputs below, so quotes in
                                 // data cannot end the value attribute.
-                                AttendanceStatus = HttpUtility.HtmlEncode(item.ToString().Trim());
+                                ControlValue = HttpUtility.HtmlEncode(item.ToString().Trim());
 
                                 if (j == 1)
                                 {
@@ -87,17 +87,17 @@ namespace APIapps.Models
                                     // binder rebuild a list on post. The index i must start at 0
                                     // and have no gaps, or binding stops at the first gap.
                                     id = "EmployeeDataList[" + i + "].EmployeeId";
-                                    sb.Append("<td ><input id='" + id + "' name='" + id + "' readonly='readonly' class='form-control' value='" + AttendanceStatus + "' /> </td>");
+                                    sb.Append("<td ><input id='" + id + "' name='" + id + "' readonly='readonly' class='form-control' value='" + ControlValue + "' /> </td>");
                                 }
                                 else if (j == 8)
                                 {
                                     id = "EmployeeDataList[" + i + "].InTime";
-                                    sb.Append("<td ><input id='" + id + "' name='" + id + "' value='" + AttendanceStatus + "' type='TEXT' class='form-control' /> </td>");
+                                    sb.Append("<td ><input id='" + id + "' name='" + id + "' value='" + ControlValue + "' type='TEXT' class='form-control' /> </td>");
                                 }
                                 else if (j == 9)
                                 {
                                     id = "EmployeeDataList[" + i + "].OutTime";
-                                    sb.Append("<td ><input id='" + id + "' name='" + id + "' value='" + AttendanceStatus + "' type='TEXT' class='form-control' /> </td>");
+                                    sb.Append("<td ><input id='" + id + "' name='" + id + "' value='" + ControlValue + "' type='TEXT' class='form-control' /> </td>");
                                 }
                                 else if (j == 10) //Attendance Status p,a,l
                                 {
@@ -107,26 +107,26 @@ namespace APIapps.Models
                                     id = "EmployeeDataList[" + i + "].AttendanceStatus";
                                     // Re-read without encoding, so it can be compared with the raw
                                     // letters P, A and L.
-                                    AttendanceStatus = item.ToString().Trim();
-                                    if (AttendanceStatus == "P")
+                                    ControlValue = item.ToString().Trim();
+                                    if (ControlValue == "P")
                                     {
                                         sb.Append("<td><input type='radio' class='radio_Present radio-inline'  name='" + command + "' checked='checked' value='P' onchange='makeRadioButtons(" + i + ",this)' />  </td>");
                                         sb.Append("<td><input  type='radio' class='radio_Absent radio-inline'  name='" + command + "'  value='A' onchange='makeRadioButtons(" + i + ",this)' />  </td>");
                                         sb.Append("<td><input  type='radio' class='radio_Leave radio-inline'  name='" + command + "' value='L' onchange='makeRadioButtons(" + i + ",this)' />  </td>");
                                     }
-                                    else if (AttendanceStatus == "A")
+                                    else if (ControlValue == "A")
                                     {
                                         sb.Append("<td><input type='radio' class='radio_Present radio-inline'  name='" + command + "'  value='P' onchange='makeRadioButtons(" + i + ",this)' />  </td>");
                                         sb.Append("<td><input  type='radio' class='radio_Absent radio-inline' name='" + command + "' checked='checked' value='A' onchange='makeRadioButtons(" + i + ",this)'  />  </td>");
                                         sb.Append("<td><input  type='radio' class='radio_Leave radio-inline'  name='" + command + "' value='L' onchange='makeRadioButtons(" + i + ",this)' />  </td>");
                                     }
-                                    else if (AttendanceStatus == "L")
+                                    else if (ControlValue == "L")
                                     {
                                         sb.Append("<td><input type='radio' class='radio_Present radio-inline' name='" + command + "'  value='P' onchange='makeRadioButtons(" + i + ",this)' />  </td>");
                                         sb.Append("<td><input  type='radio' class='radio_Absent radio-inline'  name='" + command + "'  value='A' onchange='makeRadioButtons(" + i + ",this)' />  </td>");
                                         sb.Append("<td><input  type='radio' class='radio_Leave radio-inline' name='" + command + "' checked='checked' value='L' onchange='makeRadioButtons(" + i + ",this)' />  </td>");
                                     }
-                                    else if (string.IsNullOrEmpty(AttendanceStatus) || AttendanceStatus == "")
+                                    else if (string.IsNullOrEmpty(ControlValue) || ControlValue == "")
                                     {
                                         sb.Append("<td><input type='radio' class='radio_Present radio-inline'  name='" + command + "' checked='checked'  value='P' onchange='makeRadioButtons(" + i + ",this)' />  </td>");
                                         sb.Append("<td><input  type='radio' class='radio_Absent radio-inline'  name='" + command + "'  value='A' onchange='makeRadioButtons(" + i + ",this)' />  </td>");
@@ -143,26 +143,26 @@ namespace APIapps.Models
                                 }
                                 else if (j == 11)
                                 {
-                                    AttendanceStatus = HttpUtility.HtmlEncode(item.ToString().Trim());
+                                    ControlValue = HttpUtility.HtmlEncode(item.ToString().Trim());
                                     id = "EmployeeDataList[" + i + "].WorkedUnits";
                                     // The element id uses a flat WorkedUnits{i} form for the
                                     // script handlers, while the name keeps the indexed form for
                                     // binding.
                                     String RecID = "WorkedUnits" + i;
-                                    sb.Append("<td><input id='" + RecID + "' name='" + id + "' class='form-control '  onchange='CheckWorkedDay(" + i + ")'  maxlength='5' value='" + AttendanceStatus + "' />  </td>");
+                                    sb.Append("<td><input id='" + RecID + "' name='" + id + "' class='form-control '  onchange='CheckWorkedDay(" + i + ")'  maxlength='5' value='" + ControlValue + "' />  </td>");
                                 }
                                 else if (j == 12)
                                 {
-                                    AttendanceStatus = HttpUtility.HtmlEncode(item.ToString().Trim());
+                                    ControlValue = HttpUtility.HtmlEncode(item.ToString().Trim());
                                     id = "EmployeeDataList[" + i + "].OvertimeHours";
                                     String RecID = "OvertimeHours" + i;
-                                    sb.Append("<td><input id='" + RecID + "' name='" + id + "' class='form-control ' onchange='CheckOverTime(" + i + ")'  maxlength='5' value='" + AttendanceStatus + "' />  </td>");
+                                    sb.Append("<td><input id='" + RecID + "' name='" + id + "' class='form-control ' onchange='CheckOverTime(" + i + ")'  maxlength='5' value='" + ControlValue + "' />  </td>");
                                 }
                                 else if (j == 13)
                                 {
-                                    AttendanceStatus = HttpUtility.HtmlEncode(item.ToString().Trim());
+                                    ControlValue = HttpUtility.HtmlEncode(item.ToString().Trim());
                                     id = "EmployeeDataList[" + i + "].Remarks";
-                                    sb.Append("<td><input id='" + id + "' name='" + id + "'  maxlength='100' class='form-control' value='" + AttendanceStatus + "' />  </td>");
+                                    sb.Append("<td><input id='" + id + "' name='" + id + "'  maxlength='100' class='form-control' value='" + ControlValue + "' />  </td>");
                                 }
 
                                 else
@@ -176,7 +176,7 @@ namespace APIapps.Models
                                 // Hidden columns still post their value through a hidden input
                                 // when they are key fields (0, 1, 8 and 9). Other hidden columns
                                 // are plain text and are not posted.
-                                AttendanceStatus = HttpUtility.HtmlEncode(item.ToString().Trim());
+                                ControlValue = HttpUtility.HtmlEncode(item.ToString().Trim());
                                 if (j == 0)
                                 {
                                     // An unchecked checkbox posts nothing, so isCheck binds only
@@ -185,23 +185,23 @@ namespace APIapps.Models
                                     sb.Append("<td><input type='checkbox' class='Check_Box checkbox-inline'  name='" + id + "'  />  </td>");
 
                                     id = "EmployeeDataList[" + i + "].EmpDailyAttendanceId";
-                                    sb.Append("<td hidden='hidden'><input id='" + id + "' name='" + id + "' value='" + AttendanceStatus + "' /> </td>");
+                                    sb.Append("<td hidden='hidden'><input id='" + id + "' name='" + id + "' value='" + ControlValue + "' /> </td>");
 
                                 }
                                 else if (j == 1)
                                 {
                                     id = "EmployeeDataList[" + i + "].EmployeeId";
-                                    sb.Append("<td hidden='hidden'><input id='" + id + "' name='" + id + "' value='" + AttendanceStatus + "' /> </td>");
+                                    sb.Append("<td hidden='hidden'><input id='" + id + "' name='" + id + "' value='" + ControlValue + "' /> </td>");
                                 }
                                 else if (j == 8)
                                 {
                                     id = "EmployeeDataList[" + i + "].InTime";
-                                    sb.Append("<td hidden='hidden'><input id='" + id + "' name='" + id + "' value='" + AttendanceStatus + "' /> </td>");
+                                    sb.Append("<td hidden='hidden'><input id='" + id + "' name='" + id + "' value='" + ControlValue + "' /> </td>");
                                 }
                                 else if (j == 9)
                                 {
                                     id = "EmployeeDataList[" + i + "].OutTime";
-                                    sb.Append("<td hidden='hidden'><input id='" + id + "' name='" + id + "' value='" + AttendanceStatus + "' /> </td>");
+                                    sb.Append("<td hidden='hidden'><input id='" + id + "' name='" + id + "' value='" + ControlValue + "' /> </td>");
                                 }
                                 else
                                 {
@@ -252,7 +252,7 @@ namespace APIapps.Models
                 int i = 0;
                 int j = 0;
                 string id = "";
-                string AttendanceStatus = "";
+                string ControlValue = "";
                 //make the header html table
                 sb.Append("<table id='data_Table'  width='100%' cellspacing='0'  ><thead><tr>");
                 foreach (System.Data.DataColumn column in datatable.Columns)
@@ -303,13 +303,13 @@ namespace APIapps.Models
                             {
                                 // Convert.ToString turns DBNull into an empty string, so null
                                 // cells do not throw.
-                                AttendanceStatus = HttpUtility.HtmlEncode(Convert.ToString(item).Trim());
+                                ControlValue = HttpUtility.HtmlEncode(Convert.ToString(item).Trim());
 
                                 if (j == 6)
                                 {
                                     id = "EmployeeDataList[" + i + "].InTime";
                                     String RecID = "InTime" + i;
-                                    sb.Append("<td ><input placeholder='00:00' maxlength=5 class='time_picker form-control form-control-small'  onchange='CheckInTime(" + i + ")' id='" + RecID + "' name='" + id + "' value='" + AttendanceStatus + "' /> </td>");
+                                    sb.Append("<td ><input placeholder='00:00' maxlength=5 class='time_picker form-control form-control-small'  onchange='CheckInTime(" + i + ")' id='" + RecID + "' name='" + id + "' value='" + ControlValue + "' /> </td>");
                                 }
                                 else if (j == 7)
                                 {
@@ -317,18 +317,18 @@ namespace APIapps.Models
 
 
                                     String RecID = "OutTime" + i;
-                                    sb.Append("<td ><input placeholder='00:00' maxlength=5 class='time_picker form-control form-control-small' onchange='CheckOutTime(" + i + ")' id='" + RecID + "' name='" + id + "' value='" + AttendanceStatus + "' /> </td>");
+                                    sb.Append("<td ><input placeholder='00:00' maxlength=5 class='time_picker form-control form-control-small' onchange='CheckOutTime(" + i + ")' id='" + RecID + "' name='" + id + "' value='" + ControlValue + "' /> </td>");
                                 }
                                 else if (j == 10)
                                 {
                                     // The status spans the three status cells of the header.
-                                    sb.Append("<td colspan='3'>" + AttendanceStatus + "</td>");
+                                    sb.Append("<td colspan='3'>" + ControlValue + "</td>");
                                 }
                                 else if (j == 11)
                                 {
                                     id = "EmployeeDataList[" + i + "].Overtime";
                                     String RecID = "Overtime" + i;
-                                    sb.Append("<td ><input placeholder='0.00'  class='form-control form-control-small' id='" + RecID + "' name='" + id + "' value='" + AttendanceStatus + "' /> </td>");
+                                    sb.Append("<td ><input placeholder='0.00'  class='form-control form-control-small' id='" + RecID + "' name='" + id + "' value='" + ControlValue + "' /> </td>");
                                 }
                                 else
                                 {
@@ -337,14 +337,14 @@ namespace APIapps.Models
                             }
                             else
                             {
-                                AttendanceStatus = HttpUtility.HtmlEncode(Convert.ToString(item).Trim());
+                                ControlValue = HttpUtility.HtmlEncode(Convert.ToString(item).Trim());
                                 if (j == 0)
                                 {
                                     id = "EmployeeDataList[" + i + "].isCheck";
                                     sb.Append("<td><input type='checkbox' class='Check_Box checkbox-inline'  name='" + id + "'  />  </td>");
 
                                     id = "EmployeeDataList[" + i + "].BMUserId";
-                                    sb.Append("<td hidden='hidden'><input id='" + id + "' name='" + id + "' value='" + AttendanceStatus + "' /> </td>");
+                                    sb.Append("<td hidden='hidden'><input id='" + id + "' name='" + id + "' value='" + ControlValue + "' /> </td>");
 
                                 }
 
@@ -439,7 +439,7 @@ namespace APIapps.Models
                 int i = 0;
                 int j = 0;
                 string id = "";
-                string AttendanceStatus = "";
+                string ControlValue = "";
                 //make the header html table
                 sb.Append("<table id='data_Table' class='table table-secondary'    width='100%' cellspacing='0'  ><thead><tr>");
                 foreach (System.Data.DataColumn column in datatable.Columns)
@@ -481,26 +481,26 @@ namespace APIapps.Models
                         {
                             if (!columnHide.Contains(j))
                             {
-                                AttendanceStatus = HttpUtility.HtmlEncode(Convert.ToString(item).Trim());
+                                ControlValue = HttpUtility.HtmlEncode(Convert.ToString(item).Trim());
 
                                 if (j == 6)
                                 {
                                     id = "EmployeeDataList[" + i + "].AttendanceDate";
                                     String RecID = "AttendanceDate" + i;
-                                    sb.Append("<td ><input readonly='readonly' class='form-control '   id='" + RecID + "' name='" + id + "' value='" + AttendanceStatus + "' /> </td>");
+                                    sb.Append("<td ><input readonly='readonly' class='form-control '   id='" + RecID + "' name='" + id + "' value='" + ControlValue + "' /> </td>");
                                 }
                                 else if (j == 11)
                                 {
                                     id = "EmployeeDataList[" + i + "].InTime";
                                     String RecID = "InTime" + i;
-                                    sb.Append("<td ><input placeholder='00:00' maxlength=5 class='time_picker form-control form-control-small'  onchange='CheckInTime(" + i + ")' id='" + RecID + "' name='" + id + "' value='" + AttendanceStatus + "' /> </td>");
+                                    sb.Append("<td ><input placeholder='00:00' maxlength=5 class='time_picker form-control form-control-small'  onchange='CheckInTime(" + i + ")' id='" + RecID + "' name='" + id + "' value='" + ControlValue + "' /> </td>");
 
                                 }
                                 else if (j == 12)
                                 {
                                     id = "EmployeeDataList[" + i + "].OutTime";
                                     String RecID = "OutTime" + i;
-                                    sb.Append("<td ><input placeholder='00:00' maxlength=5 class='time_picker form-control form-control-small' onchange='CheckOutTime(" + i + ")' id='" + RecID + "' name='" + id + "' value='" + AttendanceStatus + "' /> </td>");
+                                    sb.Append("<td ><input placeholder='00:00' maxlength=5 class='time_picker form-control form-control-small' onchange='CheckOutTime(" + i + ")' id='" + RecID + "' name='" + id + "' value='" + ControlValue + "' /> </td>");
 
                                 }
 
@@ -508,7 +508,7 @@ namespace APIapps.Models
                                 {
                                     id = "EmployeeDataList[" + i + "].Overtime";
                                     String RecID = "Overtime" + i;
-                                    sb.Append("<td ><input placeholder='0.00'  class='form-control form-control-small' id='" + RecID + "' name='" + id + "' value='" + AttendanceStatus + "' /> </td>");
+                                    sb.Append("<td ><input placeholder='0.00'  class='form-control form-control-small' id='" + RecID + "' name='" + id + "' value='" + ControlValue + "' /> </td>");
 
                                 }
                                 else
@@ -518,20 +518,20 @@ namespace APIapps.Models
                             }
                             else
                             {
-                                AttendanceStatus = HttpUtility.HtmlEncode(Convert.ToString(item).Trim());
+                                ControlValue = HttpUtility.HtmlEncode(Convert.ToString(item).Trim());
                                 if (j == 0)
                                 {
                                     id = "EmployeeDataList[" + i + "].isCheck";
                                     sb.Append("<td><input type='checkbox' class='Check_Box checkbox-inline'  name='" + id + "'  />  </td>");
 
                                     id = "EmployeeDataList[" + i + "].BMUserId";
-                                    sb.Append("<td hidden='hidden'><input id='" + id + "' name='" + id + "' value='" + AttendanceStatus + "' /> </td>");
+                                    sb.Append("<td hidden='hidden'><input id='" + id + "' name='" + id + "' value='" + ControlValue + "' /> </td>");
 
                                 }
                                 else if (j == 13)
                                 {
                                     id = "EmployeeDataList[" + i + "].Remarks";
-                                    sb.Append("<td hidden='hidden'><input id='" + id + "' name='" + id + "' value='" + AttendanceStatus + "' /> </td>");
+                                    sb.Append("<td hidden='hidden'><input id='" + id + "' name='" + id + "' value='" + ControlValue + "' /> </td>");
                                 }
                                 else
                                 {
@@ -578,7 +578,7 @@ namespace APIapps.Models
                 int i = 0;
                 int j = 0;
                 string id = "";
-                string AttendanceStatus = "";
+                string ControlValue = "";
                 //make the header html table
                 sb.Append("<table id='data_Table' class='table table-secondary'    width='100%' cellspacing='0'  ><thead>");
                 // The grouping spans add up to 30 cells. The caption row counts the status column
@@ -649,11 +649,11 @@ namespace APIapps.Models
                                 // Work hours shown in column 21 are total time, less lunch, less
                                 // break. For example, total 9, lunch 1.00 and break 0 give 8.00.
                                 decimal totalwork = (totalworkwithoutlunch - lunch - breaktotal);
-                                string TestLunch = Convert.ToString(totalwork);
+                                string totalworkText = Convert.ToString(totalwork);
                                 // Any result whose text has a minus sign, or contains "000", is
                                 // shown as 0. A shift shorter than its breaks therefore never
                                 // displays a negative figure.
-                                totalwork = TestLunch.Contains("-") || TestLunch.Contains("000") ? 0 : totalwork;
+                                totalwork = totalworkText.Contains("-") || totalworkText.Contains("000") ? 0 : totalwork;
 
                                 decimal metertotalhours = 0;
                                 // The text "0" and a DBNull skip parsing and leave 0.
@@ -665,51 +665,51 @@ namespace APIapps.Models
                                 // For example, 9 - 2.5 gives 6.5. A negative result, or one whose
                                 // text is "0.00", is shown as 0.
                                 decimal metertotalwork = totalworkwithoutlunch - metertotalhours;
-                                string TestMeterTotal = Convert.ToString(totalworkwithoutlunch - metertotalhours);
-                                metertotalwork = TestMeterTotal.Contains("-") || TestMeterTotal == "0.00" ? 0 : metertotalwork;
+                                string metertotalworkText = Convert.ToString(totalworkwithoutlunch - metertotalhours);
+                                metertotalwork = metertotalworkText.Contains("-") || metertotalworkText == "0.00" ? 0 : metertotalwork;
 
-                                AttendanceStatus = HttpUtility.HtmlEncode(Convert.ToString(item).Trim());
+                                ControlValue = HttpUtility.HtmlEncode(Convert.ToString(item).Trim());
 
                                 // Column 7 is shown read-only, so the date posts back unchanged.
                                 if (j == 7)
                                 {
                                     id = "EmployeeDataList[" + i + "].AttendanceDate";
                                     String RecID = "AttendanceDate" + i;
-                                    sb.Append("<td ><input style='width:100px' readonly='readonly' class='form-control time'   id='" + RecID + "' name='" + id + "' value='" + AttendanceStatus + "' /> </td>");
+                                    sb.Append("<td ><input style='width:100px' readonly='readonly' class='form-control time'   id='" + RecID + "' name='" + id + "' value='" + ControlValue + "' /> </td>");
                                 }
                                 else if (j == 12)
                                 {
                                     id = "EmployeeDataList[" + i + "].WorkInTime";
                                     String RecID = "WorkInTime" + i;
-                                    sb.Append("<td ><input style='width:100px'  placeholder='00:00' maxlength=5 class='time_picker form-control form-control-small'  onchange='WorkInTime(" + i + ")' id='" + RecID + "' name='" + id + "' value='" + AttendanceStatus + "' /> </td>");
+                                    sb.Append("<td ><input style='width:100px'  placeholder='00:00' maxlength=5 class='time_picker form-control form-control-small'  onchange='WorkInTime(" + i + ")' id='" + RecID + "' name='" + id + "' value='" + ControlValue + "' /> </td>");
 
                                 }
                                 else if (j == 13)
                                 {
                                     id = "EmployeeDataList[" + i + "].WorkOutTime";
                                     String RecID = "WorkOutTime" + i;
-                                    sb.Append("<td ><input style='width:100px'  placeholder='00:00' maxlength=5 class='time_picker form-control form-control-small' onchange='WorkOutTime(" + i + ")' id='" + RecID + "' name='" + id + "' value='" + AttendanceStatus + "' /> </td>");
+                                    sb.Append("<td ><input style='width:100px'  placeholder='00:00' maxlength=5 class='time_picker form-control form-control-small' onchange='WorkOutTime(" + i + ")' id='" + RecID + "' name='" + id + "' value='" + ControlValue + "' /> </td>");
 
                                 }
                                 else if (j == 14)
                                 {
                                     id = "EmployeeDataList[" + i + "].LunchBreak";
                                     String RecID = "LunchBreak" + i;
-                                    sb.Append("<td ><input  style='width:100px'  style='width:100px'  placeholder='00:00' maxlength=5 class='time_picker form-control form-control-small' onchange='LunchBreak(" + i + ")' id='" + RecID + "' name='" + id + "' value='" + AttendanceStatus + "' /> </td>");
+                                    sb.Append("<td ><input  style='width:100px'  style='width:100px'  placeholder='00:00' maxlength=5 class='time_picker form-control form-control-small' onchange='LunchBreak(" + i + ")' id='" + RecID + "' name='" + id + "' value='" + ControlValue + "' /> </td>");
 
                                 }
                                 else if (j == 18)
                                 {
                                     id = "EmployeeDataList[" + i + "].BreakInTime";
                                     String RecID = "BreakInTime" + i;
-                                    sb.Append("<td ><input style='width:100px'  placeholder='00:00' maxlength=5 class='time_picker form-control form-control-small' onchange='BreakInTime(" + i + ")' id='" + RecID + "' name='" + id + "' value='" + AttendanceStatus + "' /> </td>");
+                                    sb.Append("<td ><input style='width:100px'  placeholder='00:00' maxlength=5 class='time_picker form-control form-control-small' onchange='BreakInTime(" + i + ")' id='" + RecID + "' name='" + id + "' value='" + ControlValue + "' /> </td>");
 
                                 }
                                 else if (j == 19)
                                 {
                                     id = "EmployeeDataList[" + i + "].BreakOutTime";
                                     String RecID = "BreakOutTime" + i;
-                                    sb.Append("<td ><input style='width:100px'placeholder='HH:MM'  placeholder='00:00' maxlength=5 class='time_picker form-control form-control-small' onchange='BreakOutTime(" + i + ")' id='" + RecID + "' name='" + id + "' value='" + AttendanceStatus + "' /> </td>");
+                                    sb.Append("<td ><input style='width:100px'placeholder='HH:MM'  placeholder='00:00' maxlength=5 class='time_picker form-control form-control-small' onchange='BreakOutTime(" + i + ")' id='" + RecID + "' name='" + id + "' value='" + ControlValue + "' /> </td>");
                                 }
                                 else if (j == 21)
                                 {
@@ -727,35 +727,35 @@ namespace APIapps.Models
                                 {
                                     id = "EmployeeDataList[" + i + "].MeterReading";
                                     String RecID = "MeterReading" + i;
-                                    sb.Append("<td ><input style='width:100px'  placeholder='' maxlength=5 class='form-control' onchange='CheckMR(" + i + ")' id='" + RecID + "' name='" + id + "' value='" + AttendanceStatus + "' /> </td>");
+                                    sb.Append("<td ><input style='width:100px'  placeholder='' maxlength=5 class='form-control' onchange='CheckMR(" + i + ")' id='" + RecID + "' name='" + id + "' value='" + ControlValue + "' /> </td>");
 
                                 }
                                 else if (j == 24) //Attendance Status p,a,l
                                 {
                                     command = "command[" + i + "]";
                                     id = "EmployeeDataList[" + i + "].AttendanceStatus";
-                                    AttendanceStatus = item.ToString().Trim();
+                                    ControlValue = item.ToString().Trim();
                                     // The status radios here have no onchange handler, unlike the
                                     // daily table.
-                                    if (AttendanceStatus == "P")
+                                    if (ControlValue == "P")
                                     {
                                         sb.Append("<td><input type='radio' class='radio_Present radio-inline'  name='" + command + "' checked='checked' value='P' />  </td>");
                                         sb.Append("<td><input  type='radio' class='radio_Absent radio-inline'  name='" + command + "'  value='A'  />  </td>");
                                         sb.Append("<td><input  type='radio' class='radio_Leave radio-inline'  name='" + command + "' value='L' />  </td>");
                                     }
-                                    else if (AttendanceStatus == "A")
+                                    else if (ControlValue == "A")
                                     {
                                         sb.Append("<td><input type='radio' class='radio_Present radio-inline'  name='" + command + "'  value='P' />  </td>");
                                         sb.Append("<td><input  type='radio' class='radio_Absent radio-inline' name='" + command + "' checked='checked' value='A'  />  </td>");
                                         sb.Append("<td><input  type='radio' class='radio_Leave radio-inline'  name='" + command + "' value='L' />  </td>");
                                     }
-                                    else if (AttendanceStatus == "L")
+                                    else if (ControlValue == "L")
                                     {
                                         sb.Append("<td><input type='radio' class='radio_Present radio-inline' name='" + command + "'  value='P' />  </td>");
                                         sb.Append("<td><input  type='radio' class='radio_Absent radio-inline'  name='" + command + "'  value='A'  />  </td>");
                                         sb.Append("<td><input  type='radio' class='radio_Leave radio-inline' name='" + command + "' checked='checked' value='L' />  </td>");
                                     }
-                                    else if (string.IsNullOrEmpty(AttendanceStatus) || AttendanceStatus == "")
+                                    else if (string.IsNullOrEmpty(ControlValue) || ControlValue == "")
                                     {
                                         sb.Append("<td><input type='radio' class='radio_Present radio-inline'  name='" + command + "' checked='checked'  value='P' />  </td>");
                                         sb.Append("<td><input  type='radio' class='radio_Absent radio-inline'  name='" + command + "'  value='A'  />  </td>");
@@ -770,10 +770,10 @@ namespace APIapps.Models
                                 }
                                 else if (j == 26)
                                 {
-                                    // AttendanceStatus holds the encoded cell text. A non-empty
+                                    // ControlValue holds the encoded cell text. A non-empty
                                     // value gives a view button, and an empty one gives the text
                                     // No Document.
-                                    if (AttendanceStatus != "")
+                                    if (ControlValue != "")
                                     {
                                         id = "EmployeeDataList[" + i + "].UploadAttachment";
                                         sb.Append("<td><button style='width:32px;height:32px' type='button' id='btnInsert' name='btnInsert' class='btn btn-warning'  onclick='SubmitForm(" + i + "," + empId + ")'><span class='glyphicon glyphicon-eye-open'></span></td>");
@@ -789,7 +789,7 @@ namespace APIapps.Models
                                     // Column 28 posts as Id and is read-only.
                                     id = "EmployeeDataList[" + i + "].Id";
                                     String RecID = "Id" + i;
-                                    sb.Append("<td ><input style='width:100px'readonly='readonly' class='form-control'id='" + RecID + "' name='" + id + "' value='" + AttendanceStatus + "' /> </td>");
+                                    sb.Append("<td ><input style='width:100px'readonly='readonly' class='form-control'id='" + RecID + "' name='" + id + "' value='" + ControlValue + "' /> </td>");
                                 }
                                 else
                                 {
@@ -798,21 +798,21 @@ namespace APIapps.Models
                             }
                             else
                             {
-                                AttendanceStatus = HttpUtility.HtmlEncode(Convert.ToString(item).Trim());
+                                ControlValue = HttpUtility.HtmlEncode(Convert.ToString(item).Trim());
                                 if (j == 0)
                                 {
                                     id = "EmployeeDataList[" + i + "].isCheck";
                                     sb.Append("<td><input type='checkbox' class='Check_Box checkbox-inline'  name='" + id + "'  />  </td>");
 
                                     id = "EmployeeDataList[" + i + "].BMUserId";
-                                    sb.Append("<td hidden='hidden'><input id='" + id + "' name='" + id + "' value='" + AttendanceStatus + "' /> </td>");
+                                    sb.Append("<td hidden='hidden'><input id='" + id + "' name='" + id + "' value='" + ControlValue + "' /> </td>");
                                 }
                                 // Hidden column 12 posts as Remarks. The visible column 12 posts
                                 // as WorkInTime instead.
                                 else if (j == 12)
                                 {
                                     id = "EmployeeDataList[" + i + "].Remarks";
-                                    sb.Append("<td hidden='hidden'><input id='" + id + "' name='" + id + "' value='" + AttendanceStatus + "' /> </td>");
+                                    sb.Append("<td hidden='hidden'><input id='" + id + "' name='" + id + "' value='" + ControlValue + "' /> </td>");
                                 }
                                 else
                                 {
