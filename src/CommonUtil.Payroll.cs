@@ -75,7 +75,7 @@ namespace APIapps.Models
                         // Every cell value is HTML-encoded before concatenation, so ControlValue
                         // and the cell text below are already encoded. Trim runs on the encoded
                         // text. A DBNull value becomes an empty string here.
-                        foreach (string dc in dr.ItemArray.Select(v => System.Net.WebUtility.HtmlEncode(v.ToString())))
+                        foreach (string cell in dr.ItemArray.Select(v => System.Net.WebUtility.HtmlEncode(v.ToString())))
                         {
 
                             //To hide Colum enter an Index in columnHide array
@@ -83,25 +83,25 @@ namespace APIapps.Models
                             {
                                 // Column 1 is treated as the employee id whether it is visible or
                                 // hidden. Only its rendering differs.
-                                ControlValue = dc.ToString().Trim();
+                                ControlValue = cell.Trim();
                                 if (k == 1)
                                 {
                                     // The visible id is a readonly input rather than plain text,
                                     // so it is posted back as EmployeeDataList[j].EmployeeId.
-                                    ControlName = "EmployeeDataList" + "[" + j + "]" + "." + "EmployeeId";
+                                    ControlName = "EmployeeDataList[" + j + "].EmployeeId";
 
                                     // readonly still submits the value; a disabled input would not
                                     // be posted.
-                                    sb.Append("<td >" + "<input" + " id='" + ControlName + "'" + " name='" + ControlName + "'" + " " + " readonly='readonly'" + " class='form-control' value='" + ControlValue + "' /> " + "</td>");
+                                    sb.Append("<td ><input id='" + ControlName + "' name='" + ControlName + "'  readonly='readonly' class='form-control' value='" + ControlValue + "' /> </td>");
                                 }
                                 else
                                 {
-                                    sb.Append("<td>" + dc.ToString() + "</td>");
+                                    sb.Append("<td>" + cell + "</td>");
                                 }
                             }
                             else
                             {
-                                ControlValue = dc.ToString().Trim();
+                                ControlValue = cell.Trim();
                                 // For hidden column 0 the row gets the selection box, then the
                                 // 1-based serial number (j + 1), then the hidden raw value. This
                                 // is the same three-cell layout as the header.
@@ -110,20 +110,20 @@ namespace APIapps.Models
                                     // The checkbox has no value attribute. Browsers post "on" when
                                     // it is ticked and omit it when it is not, so the bound
                                     // isCheck is true only for ticked rows.
-                                    ControlName = "EmployeeDataList" + "[" + j + "]" + "." + "isCheck";
-                                    sb.Append("<td" + ">" + "<input type='checkbox'" + " class='Check_Box checkbox-inline'" + " " + " name='" + ControlName + "'" + " " + " />" + "  " + "</td>" + "<td>" + (j + 1) + "</td>");
-                                    sb.Append("<td hidden='hidden'>" + dc.ToString() + "</td>");
+                                    ControlName = "EmployeeDataList[" + j + "].isCheck";
+                                    sb.Append("<td><input type='checkbox' class='Check_Box checkbox-inline'  name='" + ControlName + "'  />  </td><td>" + (j + 1) + "</td>");
+                                    sb.Append("<td hidden='hidden'>" + cell + "</td>");
                                 }
                                 else if (k == 1)
                                 {
                                     // When column 1 is hidden, the id input sits in a hidden cell
                                     // but is still submitted with the form.
-                                    ControlName = "EmployeeDataList" + "[" + j + "]" + "." + "EmployeeId";
-                                    sb.Append("<td hidden='hidden'>" + "<input" + " id='" + ControlName + "'" + " name='" + ControlName + "'" + " value='" + ControlValue + "'" + " /> " + "</td>");
+                                    ControlName = "EmployeeDataList[" + j + "].EmployeeId";
+                                    sb.Append("<td hidden='hidden'><input id='" + ControlName + "' name='" + ControlName + "' value='" + ControlValue + "' /> </td>");
                                 }
                                 else
                                 {
-                                    sb.Append("<td hidden='hidden'>" + dc.ToString() + "</td>");
+                                    sb.Append("<td hidden='hidden'>" + cell + "</td>");
                                 }
                             }
                             k = k + 1;
@@ -138,7 +138,7 @@ namespace APIapps.Models
                     // Both buttons share name='command'. The controller tells them apart by the
                     // posted value, Insert or Unlock. Each returns the result of its validation
                     // script, so a false result cancels the submit.
-                    sb.Append("<br/><div" + " style='text-align:center;'" + " " + "><button" + " type='submit' id='insert'" + " " + "value='Insert'" + " " + "name='command'" + " " + "onclick='return " + " CheckValidation()'" + " " + "class='btn btn-success enabling'>Approve Attendance</button>" + "&nbsp;&nbsp;" + "<button" + " type='submit'" + " " + " " + "value='Unlock'" + " " + "name='command'" + " " + "onclick='return " + " CheckValidationUnlock()'" + " " + "class='btn btn-success'>Unlock Attendance</button></div><br/>");
+                    sb.Append("<br/><div style='text-align:center;' ><button type='submit' id='insert' value='Insert' name='command' onclick='return  CheckValidation()' class='btn btn-success enabling'>Approve Attendance</button>&nbsp;&nbsp;<button type='submit'  value='Unlock' name='command' onclick='return  CheckValidationUnlock()' class='btn btn-success'>Unlock Attendance</button></div><br/>");
 
                     return sb;
                 }
@@ -216,12 +216,12 @@ namespace APIapps.Models
                         string IsCheck = Convert.ToString(datatable.Rows[j]["IsUsed"]);
                         sb.Append("<tr class='data-row'>");
 
-                        foreach (string dc in dr.ItemArray.Select(v => System.Net.WebUtility.HtmlEncode(v.ToString())))
+                        foreach (string cell in dr.ItemArray.Select(v => System.Net.WebUtility.HtmlEncode(v.ToString())))
                         {
                             //To hide Colum enter an Index in columnHide array
                             if (!columnHide.Contains(k))
                             {
-                                ControlValue = dc.ToString().Trim();
+                                ControlValue = cell.Trim();
                                 // IsUsed is compared as text, so only the exact string "1" marks a
                                 // row as processed.
                                 if (IsCheck == "1")
@@ -231,40 +231,40 @@ namespace APIapps.Models
                                     // moves the highlight.
                                     if (k == 12)
                                     {
-                                        sb.Append("<td style='color:red;'>" + dc.ToString() + "</td>");
+                                        sb.Append("<td style='color:red;'>" + cell + "</td>");
                                     }
                                     else if (k == 3)
                                     {
                                         // Column 3 is posted as EmployeeDataList[j].EmpCode in
                                         // both branches. readonly keeps it editable by nobody but
                                         // still submitted.
-                                        ControlName = "EmployeeDataList" + "[" + j + "]" + "." + "EmpCode";
-                                        sb.Append("<td>" + "<input" + " " + " readonly=readonly" + " id='" + ControlName + "'" + " name='" + ControlName + "'" + " class='form-control' value='" + ControlValue + "' />  " + "</td>");
+                                        ControlName = "EmployeeDataList[" + j + "].EmpCode";
+                                        sb.Append("<td><input  readonly=readonly id='" + ControlName + "' name='" + ControlName + "' class='form-control' value='" + ControlValue + "' />  </td>");
                                     }
                                     else
                                     {
-                                        sb.Append("<td>" + dc.ToString() + "</td>");
+                                        sb.Append("<td>" + cell + "</td>");
                                     }
                                 }
                                 else
                                 {
                                     if (k == 3)
                                     {
-                                        ControlName = "EmployeeDataList" + "[" + j + "]" + "." + "EmpCode";
-                                        sb.Append("<td>" + "<input" + " " + " readonly=readonly" + " id='" + ControlName + "'" + " name='" + ControlName + "'" + " class='form-control' value='" + ControlValue + "' />  </td>");
+                                        ControlName = "EmployeeDataList[" + j + "].EmpCode";
+                                        sb.Append("<td><input  readonly=readonly id='" + ControlName + "' name='" + ControlName + "' class='form-control' value='" + ControlValue + "' />  </td>");
                                         
 
                                     }
                                     else
                                     {
-                                        sb.Append("<td>" + dc.ToString() + "</td>");
+                                        sb.Append("<td>" + cell + "</td>");
                                     }
                                 }
 
                             }
                             else
                             {
-                                ControlValue = dc.ToString().Trim();
+                                ControlValue = cell.Trim();
                                 if (k == 0)
                                 {
                                     // Processed rows get a disabled box without the Check_Box
@@ -273,28 +273,28 @@ namespace APIapps.Models
                                     // row.
                                     if (IsCheck == "1")
                                     {
-                                        ControlName = "EmployeeDataList" + "[" + j + "]" + "." + "isCheck";
+                                        ControlName = "EmployeeDataList[" + j + "].isCheck";
 
-                                        sb.Append("<td" + " '>" + "<input type='checkbox'" + " disabled='disabled'" + " class='checkbox-inline'" + " " + " name='" + ControlName + "'" + " " + " />" + "  " + "</td>");
-                                        ControlName = "EmployeeDataList" + "[" + j + "]" + "." + "EmployeeId";
+                                        sb.Append("<td '><input type='checkbox' disabled='disabled' class='checkbox-inline'  name='" + ControlName + "'  />  </td>");
+                                        ControlName = "EmployeeDataList[" + j + "].EmployeeId";
                                         // The hidden EmployeeId is still posted for processed
                                         // rows, keeping the index sequence unbroken for the
                                         // binder.
-                                        sb.Append("<td hidden='hidden'>" + "<input" + " id='" + ControlName + "'" + " name='" + ControlName + "'" + " value='" + ControlValue + "'" + " /> " + "</td>" + "<td>" + (j + 1) + "</td>");
+                                        sb.Append("<td hidden='hidden'><input id='" + ControlName + "' name='" + ControlName + "' value='" + ControlValue + "' /> </td><td>" + (j + 1) + "</td>");
                                     }
                                     else
                                     {
-                                        ControlName = "EmployeeDataList" + "[" + j + "]" + "." + "isCheck";
+                                        ControlName = "EmployeeDataList[" + j + "].isCheck";
 
-                                        sb.Append("<td" + ">" + "<input type='checkbox'" + " class='Check_Box checkbox-inline'" + " " + " name='" + ControlName + "'" + " " + " />" + "  " + "</td>");
-                                        ControlName = "EmployeeDataList" + "[" + j + "]" + "." + "EmployeeId";
-                                        sb.Append("<td hidden='hidden'>" + "<input" + " id='" + ControlName + "'" + " name='" + ControlName + "'" + " value='" + ControlValue + "'" + " /> " + "</td>" + "<td>" + (j + 1) + "</td>");
+                                        sb.Append("<td><input type='checkbox' class='Check_Box checkbox-inline'  name='" + ControlName + "'  />  </td>");
+                                        ControlName = "EmployeeDataList[" + j + "].EmployeeId";
+                                        sb.Append("<td hidden='hidden'><input id='" + ControlName + "' name='" + ControlName + "' value='" + ControlValue + "' /> </td><td>" + (j + 1) + "</td>");
                                     }
 
                                 }
                                 else
                                 {
-                                    sb.Append("<td hidden='hidden'>" + dc.ToString() + "</td>");
+                                    sb.Append("<td hidden='hidden'>" + cell + "</td>");
                                 }
                             }
                             k = k + 1;
@@ -306,7 +306,7 @@ namespace APIapps.Models
 
                     // Generate Payroll posts command=Insert and DisApprove Attendance posts
                     // command=DisApprove. Each is gated by its own validation script.
-                    sb.Append("<br/><div" + " style='text-align:center;'" + " " + "><button" + " type='submit' id='insert'" + " " + "value='Insert'" + " " + "name='command'" + " " + "onclick='return " + " CheckValidation()'" + " " + "class='btn btn-success enabling'>Generate Payroll</button>" + "&nbsp;&nbsp;" + "<button" + " type='submit'" + " " + " " + "value='DisApprove'" + " " + "name='command'" + " " + "onclick='return " + " CheckValidationDisapprove()'" + " " + "class='btn btn-success'>DisApprove Attendance</button></div><br/>");
+                    sb.Append("<br/><div style='text-align:center;' ><button type='submit' id='insert' value='Insert' name='command' onclick='return  CheckValidation()' class='btn btn-success enabling'>Generate Payroll</button>&nbsp;&nbsp;<button type='submit'  value='DisApprove' name='command' onclick='return  CheckValidationDisapprove()' class='btn btn-success'>DisApprove Attendance</button></div><br/>");
 
                     return sb;
                 }
@@ -334,15 +334,15 @@ namespace APIapps.Models
                 string SNo = null;
                 // The column count is used as the colspan of the child row, so the child row spans
                 // as many cells as the data table has columns.
-                int expcolums = datatable.Columns.Count;
-                string AutoHtmltemp = "";
-                string AutoName = "childEditPanel";
+                int colspan = datatable.Columns.Count;
+                string childpanelId = "";
+                string childEditId = "childEditPanel";
                 System.Text.StringBuilder sb = new System.Text.StringBuilder();
                 int l = 0;
                 int k = 0;
                 string EditName = "";
                 string ControlValue = "";
-                sb.Append("<table" + " id='data_Table'" + " " + "class='table table-striped table-bordered table-hover table-responsive'><thead><tr>");
+                sb.Append("<table id='data_Table' class='table table-striped table-bordered table-hover table-responsive'><thead><tr>");
 
                 foreach (System.Data.DataColumn dc in datatable.Columns)
                 {
@@ -357,13 +357,13 @@ namespace APIapps.Models
                         if (k == 0)
                         {
                             // The second, empty header cell sits above the expand button column.
-                            sb.Append("<th>" + "<input" + " type='checkbox'" + " class='checkbox-inline" + " " + "Check_Box'" + " " + " onchange='checkBoxChange()'" + " " + "id='CheckedAll'" + " " + "name='CheckedAll'" + " />" + "</th>" + "<th>" + "</th>");
+                            sb.Append("<th><input type='checkbox' class='checkbox-inline Check_Box'  onchange='checkBoxChange()' id='CheckedAll' name='CheckedAll' /></th><th></th>");
 
-                            sb.Append("<th" + " hidden='hidden'>" + dc.Caption + "</th>");
+                            sb.Append("<th hidden='hidden'>" + dc.Caption + "</th>");
                         }
                         else
                         {
-                            sb.Append("<th" + " hidden='hidden'>" + dc.Caption + "</th>");
+                            sb.Append("<th hidden='hidden'>" + dc.Caption + "</th>");
                         }
 
                     }
@@ -380,27 +380,27 @@ namespace APIapps.Models
                     foreach (System.Data.DataRow dr in datatable.Rows)
                     {
                         k = 0;
-                        sb.Append("<tr" + " class='data-row'>");
-                        foreach (string dc in dr.ItemArray.Select(v => System.Net.WebUtility.HtmlEncode(v.ToString())))
+                        sb.Append("<tr class='data-row'>");
+                        foreach (string cell in dr.ItemArray.Select(v => System.Net.WebUtility.HtmlEncode(v.ToString())))
                         {
                             //To hide Colum enter an Index in columnHide array
                             if (!columnHide.Contains(k))
                             {
-                                ControlValue = dc.ToString().Trim();
-                                sb.Append("<td>" + dc.ToString() + "</td>");
+                                ControlValue = cell.Trim();
+                                sb.Append("<td>" + cell + "</td>");
                             }
                             else
                             {
-                                ControlValue = dc.ToString().Trim();
+                                ControlValue = cell.Trim();
                                 if (k == 0)
                                 {
-                                    EditName = "EmployeeDataList" + "[" + l + "]" + "." + "isCheck";
+                                    EditName = "EmployeeDataList[" + l + "].isCheck";
 
-                                    sb.Append("<td>" + "<input" + " type='checkbox'" + " class='Check_Box" + " " + "checkbox-inline'" + " " + " name='" + EditName + "'" + " " + " />" + "  " + "</td>");
+                                    sb.Append("<td><input type='checkbox' class='Check_Box checkbox-inline'  name='" + EditName + "'  />  </td>");
                                     // The EmployeeId is taken from column 0, the same value that
                                     // sits under the checkbox.
-                                    EditName = "EmployeeDataList" + "[" + l + "]" + "." + "EmployeeId";
-                                    sb.Append("<td" + " hidden='hidden'>" + "<input" + " id='" + EditName + "'" + " " + "name='" + EditName + "'" + " " + "value='" + ControlValue + "'" + " " + "/> " + "</td>");
+                                    EditName = "EmployeeDataList[" + l + "].EmployeeId";
+                                    sb.Append("<td hidden='hidden'><input id='" + EditName + "' name='" + EditName + "' value='" + ControlValue + "' /> </td>");
                                 }
                                 else if (k == 1)
                                 {
@@ -408,11 +408,11 @@ namespace APIapps.Models
                                     // reaches the script as a literal. A numeric value becomes a
                                     // number there.
                                     SNo = ControlValue;
-                                    sb.Append("<td>" + "<button" + " type='button'" + " " + "id='ParentRow" + l + "'" + " " + "class='btn" + " " + "btn-default" + " " + "btn-xs" + " " + "glyphicon" + " " + "glyphicon-plus" + " " + "tree'" + " " + "onclick='loadChildPanal(" + l + "," + SNo + ")'>" + " " + " " + " " + "</button></td>");
+                                    sb.Append("<td><button type='button' id='ParentRow" + l + "' class='btn btn-default btn-xs glyphicon glyphicon-plus tree' onclick='loadChildPanal(" + l + "," + SNo + ")'>   </button></td>");
                                 }
                                 else
                                 {
-                                    sb.Append("<td" + " hidden='hidden'>" + dc.ToString() + "</td>");
+                                    sb.Append("<td hidden='hidden'>" + cell + "</td>");
                                 }
                             }
                             k = k + 1;
@@ -420,24 +420,14 @@ namespace APIapps.Models
                         sb.Append("</tr>");
                         // The child row is hidden at first. The script is expected to fill
                         // childPanelDiv{l} and show childEditPanel{l} for record l.
-                        AutoHtmltemp = "childPanelDiv" + l;
-                        sb.Append("<tr" + " id='" + AutoName + l + "'" + ""
-                            + " " + "style='display:none;'" + " " + "class='panel" + " " + "childrow'>" + " "
-                            + "<td" + " " + " colspan='" + expcolums + "'>" + " " +
-
-                            " " + "<div" + " id='" + AutoHtmltemp + "'"
-
-                            + " " + "class='childRecord'"
-                            + " " + ">" + " "
-                            + "</div></td></tr>");
+                        childpanelId = "childPanelDiv" + l;
+                        sb.Append("<tr id='" + childEditId + l + "' style='display:none;' class='panel childrow'> <td  colspan='" + colspan + "'>  <div id='" + childpanelId + "' class='childRecord' > </div></td></tr>");
                         l++;
                     }
                     sb.Append("</tbody></table>");
                     // This button is type='button', so clicking it runs the script only and does
                     // not submit the form by itself.
-                    sb.Append("<br/><div" + " " + "style='text-align:center;'" + " " + "><button" + " type='button'" + " " + " "
-                        + "value='Delete'" + " " + "name='command'" + " " + "onclick='return" + " " + " CheckValidationDeletePayroll()'" + " " + "class='btn" + " " + "btn-success'>Delete" + " "
-                        + "Payroll</button></div><br/>");
+                    sb.Append("<br/><div style='text-align:center;' ><button type='button'  value='Delete' name='command' onclick='return  CheckValidationDeletePayroll()' class='btn btn-success'>Delete Payroll</button></div><br/>");
                     return sb;
                 
 
@@ -507,29 +497,29 @@ namespace APIapps.Models
                     {
                         k = 0;
                         sb.Append("<tr class='data-row'>");
-                        foreach (string dc in dr.ItemArray.Select(v => System.Net.WebUtility.HtmlEncode(v.ToString())))
+                        foreach (string cell in dr.ItemArray.Select(v => System.Net.WebUtility.HtmlEncode(v.ToString())))
                         {
                             //To hide Colum enter an Index in columnHide array
                             if (!columnHide.Contains(k))
                             {
-                                sb.Append("<td>" + dc.ToString() + "</td>");
+                                sb.Append("<td>" + cell + "</td>");
                             }
                             else
                             {
-                                ControlValue = dc.ToString().Trim();
+                                ControlValue = cell.Trim();
                                 if (k == 0)
                                 {
                                     // Only hidden column 0 produces form fields. Every other
                                     // hidden column is plain hidden text and is not posted.
-                                    ControlName = "EmployeeDataList" + "[" + j + "]" + "." + "isCheck";
+                                    ControlName = "EmployeeDataList[" + j + "].isCheck";
 
-                                    sb.Append("<td>" + "<input type='checkbox' class='Check_Box checkbox-inline'  name='" + ControlName + "'  />  " + "</td>");
-                                    ControlName = "EmployeeDataList" + "[" + j + "]" + "." + "EmployeeId";
-                                    sb.Append("<td hidden='hidden'>" + "<input id='" + ControlName + "' name='" + ControlName + "' value='" + ControlValue + "' /> " + "</td>");
+                                    sb.Append("<td><input type='checkbox' class='Check_Box checkbox-inline'  name='" + ControlName + "'  />  </td>");
+                                    ControlName = "EmployeeDataList[" + j + "].EmployeeId";
+                                    sb.Append("<td hidden='hidden'><input id='" + ControlName + "' name='" + ControlName + "' value='" + ControlValue + "' /> </td>");
                                 }
                                 else
                                 {
-                                    sb.Append("<td hidden='hidden'>" + dc.ToString() + "</td>");
+                                    sb.Append("<td hidden='hidden'>" + cell + "</td>");
                                 }
                             }
                             k = k + 1;
@@ -538,7 +528,7 @@ namespace APIapps.Models
                         j++;
                     }
                     sb.Append("</tbody></table>");
-                    sb.Append("<br/><div" + " style='text-align:center;'" + " " + "><button  type='button' ' class='btn  btn-success  cancel' name='command' " + " " + "value='Delete' onclick='return" + " " + " CheckValidationDeletePayroll()'><span class='glyphicon glyphicon-remove'></span> Delete Payroll</button></div><br/>");
+                    sb.Append("<br/><div style='text-align:center;' ><button  type='button' ' class='btn  btn-success  cancel' name='command'  value='Delete' onclick='return  CheckValidationDeletePayroll()'><span class='glyphicon glyphicon-remove'></span> Delete Payroll</button></div><br/>");
 
                     return sb;
                 }
@@ -563,9 +553,9 @@ namespace APIapps.Models
             try
             {
                 string SNo = null;
-                int expcolums = datatable.Columns.Count;
-                string AutoHtmltemp = "";
-                string AutoName = "childEditPanel";
+                int colspan = datatable.Columns.Count;
+                string childpanelId = "";
+                string childEditId = "childEditPanel";
                 System.Text.StringBuilder sb = new System.Text.StringBuilder();
                 int l = 0;
                 int k = 0;
@@ -587,13 +577,13 @@ namespace APIapps.Models
                         {
                             // An empty header is placed above the expand button column in place of
                             // a select-all box.
-                            sb.Append("<th>" + "</th>");
+                            sb.Append("<th></th>");
 
-                            sb.Append("<th" + " hidden='hidden'>" + dc.Caption + "</th>");
+                            sb.Append("<th hidden='hidden'>" + dc.Caption + "</th>");
                         }
                         else
                         {
-                            sb.Append("<th" + " hidden='hidden'>" + dc.Caption + "</th>");
+                            sb.Append("<th hidden='hidden'>" + dc.Caption + "</th>");
                         }
 
                     }
@@ -609,33 +599,33 @@ namespace APIapps.Models
                     {
                         k = 0;
                         sb.Append("<tr class='data-row'>");
-                        foreach (string dc in dr.ItemArray.Select(v => System.Net.WebUtility.HtmlEncode(v.ToString())))
+                        foreach (string cell in dr.ItemArray.Select(v => System.Net.WebUtility.HtmlEncode(v.ToString())))
                         {
                             //To hide Colum enter an Index in columnHide array
                             if (!columnHide.Contains(k))
                             {
-                                ControlValue = dc.ToString().Trim();
-                                sb.Append("<td>" + dc.ToString() + "</td>");
+                                ControlValue = cell.Trim();
+                                sb.Append("<td>" + cell + "</td>");
                             }
                             else
                             {
-                                ControlValue = dc.ToString().Trim();
+                                ControlValue = cell.Trim();
                                 if (k == 0)
                                 {
 
                                     // Hidden column 0 produces only the hidden id input, so
                                     // nothing can be ticked in this view.
-                                    EditName = "EmployeeDataList" + "[" + l + "]" + "." + "EmployeeId";
-                                    sb.Append("<td hidden='hidden'>" + "<input id='" + EditName + "' name='" + EditName + "' value='" + ControlValue + "' /> " + "</td>");
+                                    EditName = "EmployeeDataList[" + l + "].EmployeeId";
+                                    sb.Append("<td hidden='hidden'><input id='" + EditName + "' name='" + EditName + "' value='" + ControlValue + "' /> </td>");
                                 }
                                 else if (k == 1)
                                 {
                                     SNo = ControlValue;
-                                    sb.Append("<td>" + "<button type='button' id='ParentRow" + l + "' class='btn-outline-secondary glyphicon glyphicon-plus tree' onclick='loadChildPanal(" + l + "," + SNo + ")'  > </button></td>");
+                                    sb.Append("<td><button type='button' id='ParentRow" + l + "' class='btn-outline-secondary glyphicon glyphicon-plus tree' onclick='loadChildPanal(" + l + "," + SNo + ")'  > </button></td>");
                                 }
                                 else
                                 {
-                                    sb.Append("<td hidden='hidden'>" + dc.ToString() + "</td>");
+                                    sb.Append("<td hidden='hidden'>" + cell + "</td>");
                                 }
                             }
                             k = k + 1;
@@ -644,9 +634,8 @@ namespace APIapps.Models
 
                         // Child row and div ids use the same l as ParentRow{l} and the
                         // loadChildPanal argument.
-                        AutoHtmltemp = "childPanelDiv" + l;
-                        sb.Append("<tr id='" + AutoName + l + "' style='display:none;' class='panel childrow'> <td  colspan='" + expcolums + "'>" +
-                           "  <div id='" + AutoHtmltemp + "'" + " class='childRecord' > </div></tr>");
+                        childpanelId = "childPanelDiv" + l;
+                        sb.Append("<tr id='" + childEditId + l + "' style='display:none;' class='panel childrow'> <td  colspan='" + colspan + "'>  <div id='" + childpanelId + "' class='childRecord' > </div></tr>");
                         l++;
                     }
                     sb.Append("</tbody></table>");
@@ -715,33 +704,33 @@ namespace APIapps.Models
                     {
                         k = 0;
                         sb.Append("<tr class='data-row'>");
-                        foreach (string dc in dr.ItemArray.Select(v => System.Net.WebUtility.HtmlEncode(v.ToString())))
+                        foreach (string cell in dr.ItemArray.Select(v => System.Net.WebUtility.HtmlEncode(v.ToString())))
                         {
                             //To hide Colum enter an Index in columnHide array
                             if (!columnHide.Contains(k))
                             {
-                                ControlValue = dc.ToString().Trim();
-                                sb.Append("<td>" + dc.ToString() + "</td>");
+                                ControlValue = cell.Trim();
+                                sb.Append("<td>" + cell + "</td>");
                             }
                             else
                             {
-                                ControlValue = dc.ToString().Trim();
+                                ControlValue = cell.Trim();
                                 if (k == 0)
                                 {
-                                    ControlName = "EmployeeDataList" + "[" + j + "]" + "." + "isCheck";
+                                    ControlName = "EmployeeDataList[" + j + "].isCheck";
 
-                                    sb.Append("<td>" + "<input type='checkbox' class='Check_Box checkbox-inline'  name='" + ControlName + "'  />  " + "</td>");
+                                    sb.Append("<td><input type='checkbox' class='Check_Box checkbox-inline'  name='" + ControlName + "'  />  </td>");
                                 }
                                 if (k == 1)
                                 {
                                     // The PayrollId input is hidden but still submitted with the
                                     // form.
-                                    ControlName = "EmployeeDataList" + "[" + j + "]" + "." + "PayrollId";
-                                    sb.Append("<td hidden='hidden'>" + "<input id='" + ControlName + "' name='" + ControlName + "' value='" + ControlValue + "' /> " + "</td>");
+                                    ControlName = "EmployeeDataList[" + j + "].PayrollId";
+                                    sb.Append("<td hidden='hidden'><input id='" + ControlName + "' name='" + ControlName + "' value='" + ControlValue + "' /> </td>");
                                 }
                                 else
                                 {
-                                    sb.Append("<td hidden='hidden'>" + dc.ToString() + "</td>");
+                                    sb.Append("<td hidden='hidden'>" + cell + "</td>");
                                 }
 
                             }
@@ -820,7 +809,7 @@ namespace APIapps.Models
                         k = 0;
                         sb.Append("<tr class='data-row'>");
 
-                        foreach (string dc in dr.ItemArray.Select(v => System.Net.WebUtility.HtmlEncode(v.ToString())))
+                        foreach (string cell in dr.ItemArray.Select(v => System.Net.WebUtility.HtmlEncode(v.ToString())))
                         {
 
                             //To hide Colum enter an Index in columnHide array
@@ -830,31 +819,31 @@ namespace APIapps.Models
                                 // pre-filled with the current value.
                                 if (k == 8)
                                 {
-                                    ControlValue = dc.ToString().Trim();
-                                    ControlName = "EmpDataList" + "[" + j + "]" + "." + "LeaveCredit";
-                                    sb.Append("<td>" + "<input" + " id='" + ControlName + "'" + " name='" + ControlName + "'" + " class='form-control' value='" + ControlValue + "' />  " + "</td>"); ;
+                                    ControlValue = cell.Trim();
+                                    ControlName = "EmpDataList[" + j + "].LeaveCredit";
+                                    sb.Append("<td><input id='" + ControlName + "' name='" + ControlName + "' class='form-control' value='" + ControlValue + "' />  </td>");
                                 }
                                 else
                                 {
-                                    sb.Append("<td>" + dc.ToString() + "</td>");
+                                    sb.Append("<td>" + cell + "</td>");
                                 }
                             }
                             else
                             {
-                                ControlValue = dc.ToString().Trim();
+                                ControlValue = cell.Trim();
                                 if (k == 0)
                                 {
 
 
                                     // The selection box binds to isRowCheck here, not isCheck.
-                                    ControlName = "EmpDataList" + "[" + j + "]" + "." + "isRowCheck";
-                                    sb.Append("<td>" + "<input type='checkbox' class='Check_Box checkbox-inline'  name='" + ControlName + "'  />  " + "</td>");
-                                    ControlName = "EmpDataList" + "[" + j + "]" + "." + "EmployeeId";
-                                    sb.Append("<td hidden='hidden'>" + "<input id='" + ControlName + "' name='" + ControlName + "' value='" + ControlValue + "' /> " + "</td>");
+                                    ControlName = "EmpDataList[" + j + "].isRowCheck";
+                                    sb.Append("<td><input type='checkbox' class='Check_Box checkbox-inline'  name='" + ControlName + "'  />  </td>");
+                                    ControlName = "EmpDataList[" + j + "].EmployeeId";
+                                    sb.Append("<td hidden='hidden'><input id='" + ControlName + "' name='" + ControlName + "' value='" + ControlValue + "' /> </td>");
                                 }
                                 else
                                 {
-                                    sb.Append("<td hidden='hidden'>" + dc.ToString() + "</td>");
+                                    sb.Append("<td hidden='hidden'>" + cell + "</td>");
                                 }
                             }
                             k = k + 1;
@@ -931,7 +920,7 @@ namespace APIapps.Models
                         k = 0;
                         sb.Append("<tr class='data-row'>");
 
-                        foreach (string dc in dr.ItemArray.Select(v => System.Net.WebUtility.HtmlEncode(v.ToString())))
+                        foreach (string cell in dr.ItemArray.Select(v => System.Net.WebUtility.HtmlEncode(v.ToString())))
                         {
 
                             //To hide Colum enter an Index in columnHide array
@@ -941,49 +930,49 @@ namespace APIapps.Models
                                 // status. Changing the query's column order breaks this mapping.
                                 if (k == 6)
                                 {
-                                    ControlValue = dc.ToString().Trim();
-                                    ControlName = "EmpDataList" + "[" + j + "]" + "." + "LeaveCredit";
+                                    ControlValue = cell.Trim();
+                                    ControlName = "EmpDataList[" + j + "].LeaveCredit";
                                     // The id LeaveCredit{j} differs from the binder name, so
                                     // CheckLeaveCredit(j) can locate the input by row number. For
                                     // example, row 2 gets id LeaveCredit2 and name
                                     // EmpDataList[2].LeaveCredit.
                                     string LeaveCredit = "LeaveCredit" + j;
-                                    sb.Append("<td>" + "<input id='" + LeaveCredit + "' name='" + ControlName + "' onchange='CheckLeaveCredit(" + j + ")' class='form-control' value='" + ControlValue + "' />  " + "</td>"); ;
+                                    sb.Append("<td><input id='" + LeaveCredit + "' name='" + ControlName + "' onchange='CheckLeaveCredit(" + j + ")' class='form-control' value='" + ControlValue + "' />  </td>");
                                 }
                                 else if (k == 8)
                                 {
-                                    ControlValue = dc.ToString().Trim();
-                                    ControlName = "EmpDataList" + "[" + j + "]" + "." + "Notes";
-                                    sb.Append("<td>" + "<input" + " id='" + ControlName + "'" + " name='" + ControlName + "' class='form-control' value='" + ControlValue + "' />  " + "</td>"); ;
+                                    ControlValue = cell.Trim();
+                                    ControlName = "EmpDataList[" + j + "].Notes";
+                                    sb.Append("<td><input id='" + ControlName + "' name='" + ControlName + "' class='form-control' value='" + ControlValue + "' />  </td>");
                                 }
                                 else if (k == 9)
                                 {
-                                    ControlValue = dc.ToString().Trim();
-                                    ControlName = "EmpDataList" + "[" + j + "]" + "." + "LeaveStatus";
+                                    ControlValue = cell.Trim();
+                                    ControlName = "EmpDataList[" + j + "].LeaveStatus";
                                     // Status is readonly, so it is posted back unchanged.
-                                    sb.Append("<td>" + "<input readonly='readonly'" + " id='" + ControlName + "'" + " name='" + ControlName + "' class='form-control' value='" + ControlValue + "' />  " + "</td>"); ;
+                                    sb.Append("<td><input readonly='readonly' id='" + ControlName + "' name='" + ControlName + "' class='form-control' value='" + ControlValue + "' />  </td>");
                                     
                                 }
                                 else
                                 {
-                                    sb.Append("<td>" + dc.ToString() + "</td>");
+                                    sb.Append("<td>" + cell + "</td>");
                                 }
                             }
                             else
                             {
-                                ControlValue = dc.ToString().Trim();
+                                ControlValue = cell.Trim();
                                 if (k == 0)
                                 {
 
 
-                                    ControlName = "EmpDataList" + "[" + j + "]" + "." + "isRowCheck";
-                                    sb.Append("<td>" + "<input type='checkbox' class='Check_Box checkbox-inline'  name='" + ControlName + "'  />  " + "</td>");
-                                    ControlName = "EmpDataList" + "[" + j + "]" + "." + "EmployeeId";
-                                    sb.Append("<td hidden='hidden'>" + "<input id='" + ControlName + "' name='" + ControlName + "' value='" + ControlValue + "' /> " + "</td>");
+                                    ControlName = "EmpDataList[" + j + "].isRowCheck";
+                                    sb.Append("<td><input type='checkbox' class='Check_Box checkbox-inline'  name='" + ControlName + "'  />  </td>");
+                                    ControlName = "EmpDataList[" + j + "].EmployeeId";
+                                    sb.Append("<td hidden='hidden'><input id='" + ControlName + "' name='" + ControlName + "' value='" + ControlValue + "' /> </td>");
                                 }
                                 else
                                 {
-                                    sb.Append("<td hidden='hidden'>" + dc.ToString() + "</td>");
+                                    sb.Append("<td hidden='hidden'>" + cell + "</td>");
                                 }
                             }
                             k = k + 1;
@@ -1060,7 +1049,7 @@ namespace APIapps.Models
                         k = 0;
                         sb.Append("<tr class='data-row'>");
 
-                        foreach (string dc in dr.ItemArray.Select(v => System.Net.WebUtility.HtmlEncode(v.ToString())))
+                        foreach (string cell in dr.ItemArray.Select(v => System.Net.WebUtility.HtmlEncode(v.ToString())))
                         {
 
                             //To hide Colum enter an Index in columnHide array
@@ -1068,42 +1057,42 @@ namespace APIapps.Models
                             {
                                 if (k == 6)
                                 {
-                                    ControlValue = dc.ToString().Trim();
-                                    ControlName = "EmpDataList" + "[" + j + "]" + "." + "LeaveDebit";
+                                    ControlValue = cell.Trim();
+                                    ControlName = "EmpDataList[" + j + "].LeaveDebit";
                                     // The id LeaveDebit{j} lets CheckLeaveDebit(j) find the input
                                     // by row number, as in the credit grid.
                                     string LeaveDebit = "LeaveDebit" + j;
-                                    sb.Append("<td>" + "<input id='" + LeaveDebit + "' name='" + ControlName + "' onchange='CheckLeaveDebit(" + j + ")' class='form-control' value='" + ControlValue + "' />  " + "</td>"); ;
+                                    sb.Append("<td><input id='" + LeaveDebit + "' name='" + ControlName + "' onchange='CheckLeaveDebit(" + j + ")' class='form-control' value='" + ControlValue + "' />  </td>");
                                 }
                                 else if (k == 7)
                                 {
-                                    ControlValue = dc.ToString().Trim();
-                                    ControlName = "EmpDataList" + "[" + j + "]" + "." + "LeaveReason";
+                                    ControlValue = cell.Trim();
+                                    ControlName = "EmpDataList[" + j + "].LeaveReason";
                                     // The reason input id is LeaveReason{j}, while its name
                                     // carries the binder path.
                                     string LeaveReason = "LeaveReason" + j;
-                                    sb.Append("<td>" + "<input" + " id='" + LeaveReason + "'" + " name='" + ControlName + "'" + " " +  " class='form-control' value='" + ControlValue + "' />  " + "</td>"); ;
+                                    sb.Append("<td><input id='" + LeaveReason + "' name='" + ControlName + "'  class='form-control' value='" + ControlValue + "' />  </td>");
                                 }
                                 else
                                 {
-                                    sb.Append("<td>" + dc.ToString() + "</td>");
+                                    sb.Append("<td>" + cell + "</td>");
                                 }
                             }
                             else
                             {
-                                ControlValue = dc.ToString().Trim();
+                                ControlValue = cell.Trim();
                                 if (k == 0)
                                 {
 
 
-                                    ControlName = "EmpDataList" + "[" + j + "]" + "." + "isRowCheck";
-                                    sb.Append("<td>" + "<input type='checkbox' class='Check_Box checkbox-inline'  name='" + ControlName + "'  />  " + "</td>");
-                                    ControlName = "EmpDataList" + "[" + j + "]" + "." + "EmployeeId";
-                                    sb.Append("<td hidden='hidden'>" + "<input id='" + ControlName + "' name='" + ControlName + "' value='" + ControlValue + "' /> " + "</td>");
+                                    ControlName = "EmpDataList[" + j + "].isRowCheck";
+                                    sb.Append("<td><input type='checkbox' class='Check_Box checkbox-inline'  name='" + ControlName + "'  />  </td>");
+                                    ControlName = "EmpDataList[" + j + "].EmployeeId";
+                                    sb.Append("<td hidden='hidden'><input id='" + ControlName + "' name='" + ControlName + "' value='" + ControlValue + "' /> </td>");
                                 }
                                 else
                                 {
-                                    sb.Append("<td hidden='hidden'>" + dc.ToString() + "</td>");
+                                    sb.Append("<td hidden='hidden'>" + cell + "</td>");
                                 }
                             }
                             k = k + 1;
