@@ -144,7 +144,6 @@ namespace APIapps.Models
             try
             {
                 StringBuilder strvar = new StringBuilder();
-                StringBuilder strChkBox = new StringBuilder();
 
                 int i = 0;
                 int j = 0;
@@ -687,7 +686,6 @@ namespace APIapps.Models
                 StringBuilder strvar = new StringBuilder();
                 int i = 0;
                 int j = 0;
-                int p = 0;
                 strvar.Append("<table id='wfDataTable' class='table table-secondary' width='100%' cellspacing='0'><thead><tr>");
                 strvar.Append("</tr></thead><tbody>");
                 if (datatable.Rows.Count > 0)
@@ -703,7 +701,7 @@ namespace APIapps.Models
                             {
                                 attachmentRow = item.ToString();
                                 var batchId = Convert.ToString(datatable.Rows[i][1]);
-                                strvar.Append("<tr class='data-row'> <td style='width:60px;' ><button title='Edit Record' style='margin-left:1px;margin-right:1px;' type='button' onclick='getEmployeeVal(" + attachmentRow + "," + p + ")' class='btn-outline-secondary'><span class='fa fa-edit'></span></button>");
+                                strvar.Append("<tr class='data-row'> <td style='width:60px;' ><button title='Edit Record' style='margin-left:1px;margin-right:1px;' type='button' onclick='getEmployeeVal(" + attachmentRow + "," + i + ")' class='btn-outline-secondary'><span class='fa fa-edit'></span></button>");
 
                             }
                             if (j == 1)
@@ -714,7 +712,6 @@ namespace APIapps.Models
                             j = j + 1;
 
                         }
-                        p = p + 1;
                         i = i + 1;
                         strvar.Append("</tr>");
 
@@ -959,7 +956,6 @@ namespace APIapps.Models
             try
             {
                 string attachmentRow = null;
-                string attachmentRowWithNoDecryption = null;
                 StringBuilder strvar = new StringBuilder();
                 int i = 0;
                 int j = 0;
@@ -995,8 +991,7 @@ namespace APIapps.Models
                             if (j == 0)
                             {
                                 attachmentRow = item.ToString();
-                                attachmentRowWithNoDecryption =  attachmentRow;
-                                strvar.Append("<tr  id='DataRow" + i + "' class='data-row'><td style='width:50px;'> <button type='button' id='ParentRow" + i + "' class='btn-outline-secondary glyphicon glyphicon-plus tree' onclick='loadChildPanal(" + i + "," + attachmentRowWithNoDecryption + ")'  > </button></td> <td style='width:70px; white-space:nowrap' ><button title='Edit Record' style='margin-left:1px;margin-right:1px;' type='button' onclick='getRowVal(" + attachmentRow + ")' class='btn-outline-secondary'><span class='fa fa-edit'></span></button>");
+                                strvar.Append("<tr  id='DataRow" + i + "' class='data-row'><td style='width:50px;'> <button type='button' id='ParentRow" + i + "' class='btn-outline-secondary glyphicon glyphicon-plus tree' onclick='loadChildPanal(" + i + "," + attachmentRow + ")'  > </button></td> <td style='width:70px; white-space:nowrap' ><button title='Edit Record' style='margin-left:1px;margin-right:1px;' type='button' onclick='getRowVal(" + attachmentRow + ")' class='btn-outline-secondary'><span class='fa fa-edit'></span></button>");
                                 strvar.Append("<button type='button' title='Delete Record' style='margin-left:1px;margin-right:1px;'  onclick='RowDelete(" + attachmentRow + ")' class='btn btn-danger btn-xs'><span class='glyphicon glyphicon-remove'></span></button></td>");
                             }
                             if (!columnHide.Contains(j))
@@ -1082,21 +1077,14 @@ namespace APIapps.Models
                                 if (j == 8)
                                 {
                                     strvar.Append("<td>");
-                                    var timereadonly = string.IsNullOrEmpty(item.ToString()) == true ? "" : "disabled";
-                                    if (!string.IsNullOrEmpty(item.ToString())) {
-                                        var fromTimeValue = item.ToString();
-                                    }
+                                    var timereadonly = string.IsNullOrEmpty(item.ToString()) ? "" : "disabled";
                                     strvar.Append("<input type = 'text' class='form-control form-control-sm timeclass' value = '" + HttpUtility.HtmlEncode(item.ToString()) + "' "+ timereadonly + ">");
                                     strvar.Append("</td>");
                                 }
                                 else if (j == 9)
                                 {
                                     strvar.Append("<td>");
-                                    var timereadonly = string.IsNullOrEmpty(item.ToString()) == true ? "" : "disabled";
-                                    if (!string.IsNullOrEmpty(item.ToString()))
-                                    {
-                                        var totimeValue = item.ToString();
-                                    }
+                                    var timereadonly = string.IsNullOrEmpty(item.ToString()) ? "" : "disabled";
                                     strvar.Append("<input type = 'text' class='form-control form-control-sm timeclass' value = '" + HttpUtility.HtmlEncode(item.ToString()) + "' " + timereadonly + "> ");
                                     strvar.Append("</td>");
                                 }
