@@ -624,9 +624,6 @@ namespace APIapps.Models
                         {
                             if (!columnHide.Contains(l))
                             {
-                                // This trimmed value is replaced before it is used; the cell text
-                                // comes from the untrimmed item.
-                                value = item.ToString().Trim();
                                 str.Append("<td>" + HttpUtility.HtmlEncode(item.ToString()) + "</td>");
                             }
                             else
@@ -647,9 +644,6 @@ namespace APIapps.Models
                                     }
                                     else
                                     {
-                                        // This name is set but not written out, since the cell
-                                        // holds no checkbox.
-                                        name = "EmployeeDataList[" + i + "].isCheck";
                                         str.Append("<td>  </td>");
                                         name = "EmployeeDataList[" + i + "].EmployeeId";
                                         str.Append("<td hidden='hidden'><input id='" + name + "' name='" + name + "' value='" + value + "' /> </td>");
@@ -745,7 +739,7 @@ namespace APIapps.Models
             try
             {
 
-                string name1 = "", value1 = "", id = null;
+                string name = "", value = "", id = null;
                 StringBuilder str = new StringBuilder();
                 int i = 0, l = 0;
                 // to add colspan for nested tr that having the child content;
@@ -788,26 +782,26 @@ namespace APIapps.Models
                         {
                             if (!columnHide.Contains(l))
                             {
-                                value1 = item.ToString().Trim();
+                                value = item.ToString().Trim();
                                 str.Append("<td>" + HttpUtility.HtmlEncode(item.ToString()) + "</td>");
                             }
                             else
                             {
-                                // value1 is the encoded key posted as LeaveCycleId. The id below
+                                // value is the encoded key posted as LeaveCycleId. The id below
                                 // holds the same encoded text for the script call.
-                                value1 = HttpUtility.HtmlEncode(item.ToString().Trim());
+                                value = HttpUtility.HtmlEncode(item.ToString().Trim());
                                 if (l == 0)
                                 {
                                     id = HttpUtility.HtmlEncode(item.ToString());
 
-                                    name1 = "LeaveCyclingList[" + i + "].isCheck";
+                                    name = "LeaveCyclingList[" + i + "].isCheck";
                                     // The row index and the key are written unquoted into the
                                     // onchange call. With i = 2 and key 17 this gives
                                     // loadChildPanal(2,17), so a key that is not a number literal
                                     // would not reach the script as written.
-                                    str.Append("<td><input type='checkbox' class='Check_Box checkbox-inline'  name='" + name1 + "'  id='ParentRow" + i + "' onchange='loadChildPanal(" + i + "," + id + ")'   />  </td>");
-                                    name1 = "LeaveCyclingList[" + i + "].LeaveCycleId";
-                                    str.Append("<td hidden='hidden'><input id='" + name1 + "' name='" + name1 + "' value='" + value1 + "' /> </td>");
+                                    str.Append("<td><input type='checkbox' class='Check_Box checkbox-inline'  name='" + name + "'  id='ParentRow" + i + "' onchange='loadChildPanal(" + i + "," + id + ")'   />  </td>");
+                                    name = "LeaveCyclingList[" + i + "].LeaveCycleId";
+                                    str.Append("<td hidden='hidden'><input id='" + name + "' name='" + name + "' value='" + value + "' /> </td>");
                                 }
                                 else
                                 {
@@ -900,8 +894,6 @@ namespace APIapps.Models
                                 value = HttpUtility.HtmlEncode(item.ToString().Trim());
                                 if (l == 0)
                                 {
-                                    var id = item.ToString();
-
                                     // Posted names use the empleavetxnList prefix with
                                     // EmpLeaveTxnId, which differs from the parent's
                                     // LeaveCyclingList prefix, so the two lists bind separately.
